@@ -1,0 +1,25 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Axe_Stone_Recipe : Recipe
+{
+    /// <summary>
+    /// Only this material value differs from the other axe recipes.
+    /// </summary>
+    public override int A { get { return 4; } }
+    public override int B { get { return 67005; } }
+    public override Pattern pattern3x3 { get {
+        Pattern pattern = new Pattern();
+        // The shape and its mirror are each listed at offsets 0 and 1.
+        pattern.patterns = new List<int[]>(){
+            new int[]{A, A,_,A,B,_,_,B,_},
+            new int[]{_, A,A,_,A,B,_,_,B},
+            new int[]{A, A,_,B,A,_,B,_,_},
+            new int[]{_, A,A,_,B,A,_,B,_},
+        };
+        return pattern;
+    } }
+
+    public override ItemBase output { get { return new Axe_Stone(); } }
+
+}

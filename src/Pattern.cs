@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class Pattern
+{
+    public List<int[]> patterns;
+}

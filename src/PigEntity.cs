@@ -1,0 +1,222 @@
+using UnityEngine;
+
+/// <summary>
+/// Wandering creature that picks a random action every 1 to 5 seconds and runs from players after
+/// taking damage.
+/// </summary>
+public class PigEntity : EntityBehaviour {
+
+    CreatureVoiceController voiceController;
+
+    Rigidbody rigidBody;
+
+    float timer;
+
+    int action;
+    int subAction;
+
+    Transform closestPlayer;
+
+    public int HP = 10;
+
+    public float moveSpeed;
+    public float turnSpeed;
+    public float jumpPower;
+
+    bool hurt;
+
+    public override void OnSpawn() {
+        voiceController = GetComponent<CreatureVoiceController>();
+        rigidBody = GetComponent<Rigidbody>();
+    }
+
+    public override void Tick() {
+        timer -= Time.deltaTime;
+        if (timer < 0) {
+            GetNewAction();
+        }
+
+        // Actions
+        if (hurt) {
+            DoFastAction();
+        } else {
+            DoAction();
+        }
+
+        // Height control
+        if (InWater()) {
+            rigidBody.AddForce(0f, (jumpPower / 2.5f) * Time.deltaTime, 0f);
+        }
+
+        // Velocity check
+        if (rigidBody.velocity.magnitude > 6f) {
+            rigidBody.velocity = Vector3.ClampMagnitude(rigidBody.velocity, 6f);
+        }
+    }
+    public override void SmotherTick() {
+        transform.Translate(Vector3.up);
+
+        HP--;
+        CheckDeath();
+
+        OnInteractShow(0);
+    }
+
+    void GetNewAction() {
+
+        action = Random.Range(0, 5);
+        subAction = Random.Range(0, 2);
+        timer = Random.Range(1f, 5f);
+
+        // The hurt state only ends on a roll of subAction 0, so fleeing lasts at least one action
+        // period and on average about two.
+        if (subAction == 0) {
+            hurt = false;
+        }
+
+
+        closestPlayer = PlayerManager.instance.GetClosestPlayer(transform.position, true);
+
+        transform.eulerAngles = new Vector3(0f, transform.eulerAngles.y, 0f);
+    }
+
+    void DoAction() {
+        switch (action) {
+            default:
+                WalkForwards();
+                break;
+            case 1:
+                transform.Rotate(Vector3.up, turnSpeed * Time.deltaTime);
+                break;
+            case 2:
+                transform.Rotate(Vector3.up, -turnSpeed * Time.deltaTime);
+                break;
+            case 3:
+                if (subAction == 0) {
+                    head.LookAt(closestPlayer);
+                    Quaternion lookYaw = Quaternion.Euler(0, head.eulerAngles.y, 0);
+
+                    // Turns toward the player until within 48 degrees, capped at 63 steps so the
+                    // loop cannot spin within a single frame.
+                    int delay = 64;
+                    while (Quaternion.Angle(transform.rotation, lookYaw) > 48f) {
+                        delay--;
+                        if (delay <= 0) {
+                            break;
+                        }
+                        transform.rotation = Quaternion.Lerp(transform.rotation, head.rotation, 0.1f);
+                    }
+                    transform.eulerAngles = new Vector3(0f, transform.eulerAngles.y, 0f);
+                }
+                break;
+            case 4:
+                if (subAction == 0) {
+                    head.LookAt(closestPlayer);
+                    Quaternion lookYaw = Quaternion.Euler(0, head.eulerAngles.y, 0);
+
+                    int delay = 64;
+                    while (Quaternion.Angle(transform.rotation, lookYaw) > 48f) {
+                        delay--;
+                        if (delay <= 0) {
+                            break;
+                        }
+                        transform.rotation = Quaternion.Lerp(transform.rotation, head.rotation, 0.1f);
+                    }
+                    transform.eulerAngles = new Vector3(0f, transform.eulerAngles.y, 0f);
+                }
+                break;
+        }
+    }
+
+    // FAST ACTIONS
+    void DoFastAction() {
+        // Every fleeing action runs at double speed; actions 1 and 2 veer one way and 3 and 4 the
+        // other.
+        switch (action) {
+            default:
+                RunForwards();
+                break;
+            case 1:
+                RunForwards();
+                transform.Rotate(Vector3.up, turnSpeed * Time.deltaTime);
+                break;
+            case 2:
+                RunForwards();
+                transform.Rotate(Vector3.up, turnSpeed * Time.deltaTime);
+                break;
+            case 3:
+                RunForwards();
+                transform.Rotate(Vector3.up, -turnSpeed * Time.deltaTime);
+                break;
+            case 4:
+                RunForwards();
+                transform.Rotate(Vector3.up, -turnSpeed * Time.deltaTime);
+                break;
+        }
+    }
+
+    void WalkForwards() {
+        transform.Translate(Vector3.forward * moveSpeed * Time.deltaTime);
+        head.eulerAngles = transform.eulerAngles;
+
+        // Jumps only when something is within 0.82 units ahead and the ground is within 0.82 units
+        // below, so the creature cannot add lift while airborne.
+        if (Physics.Raycast(new Ray(transform.position, transform.forward), 0.82f) && Physics.Raycast(new Ray(transform.position, -transform.up), 0.82f)) {
+            rigidBody.AddForce(0f, jumpPower * Time.deltaTime, 0f);
+        }
+    }
+
+    void RunForwards() {
+        transform.Translate(Vector3.forward * moveSpeed * 2f * Time.deltaTime);
+        head.eulerAngles = transform.eulerAngles;
+
+        if (Physics.Raycast(new Ray(transform.position, transform.forward), 0.82f) && Physics.Raycast(new Ray(transform.position, -transform.up), 0.82f)) {
+            rigidBody.AddForce(0f, jumpPower * Time.deltaTime, 0f);
+        }
+    }
+
+    void OnCollisionEnter(Collision c) {
+        // Unlike the cow, the pig calls on every collision, while interaction sounds only play one
+        // time in six.
+        voiceController.PlayIdleSound();
+    }
+
+    public override void OnInteractShow(object sender) {
+        if (Random.Range(0, 6) == 0) {
+            voiceController.PlayIdleSound();
+        }
+    }
+    public override void OnAttack(int damage, object sender) {
+        // Knockback is applied before the HP check, so a creature already at zero HP still gets
+        // pushed.
+        rigidBody.AddForce(PlayerManager.instance.GetPlayerDirection((string)sender) * 2048);
+        if (HP <= 0) {
+            return;
+        }
+
+        HP -= damage;
+        CheckDeath();
+    }
+
+    void CheckDeath () {
+        // Any damage, fatal or not, switches to fleeing until a later action roll clears it.
+        hurt = true;
+        if (HP <= 0) {
+            DriftureManager.DeleteEntity.Invoke(entityId);
+
+            // The bound is rolled again on every pass, so the number of drops is not a uniform 1
+            // to 3.
+            for (int i = 0; i < Random.Range(1, 4); i++) {
+                EffectManager.SpawnFloatingItem(transform.position, new Pork_Raw(), new Vector3(0, 4, 0), 0f);
+            }
+
+            Particle.Play("ascend", transform.position);
+        }
+    }
+
+    public override void OnAttackShow(int damage, object sender) {
+        voiceController.PlayHurtSound();
+        ParticleSpawner.SpawnParticle("damage", transform.position);
+    }
+
+}

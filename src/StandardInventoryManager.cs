@@ -1,0 +1,277 @@
+using System;
+using System.Collections.Generic;
+using Bratevan.Compression;
+using UnityEngine;
+
+/// <summary>
+/// Player inventory: armour, 2x2 crafting grid, output, main cells and the lower row shown on the
+/// hotbar.
+/// </summary>
+public class StandardInventoryManager : InventoryManager
+{
+	public static List<InventorySlot> mainSlots = new List<InventorySlot>();
+
+	public static List<StandardCraftingInventorySlot> inputSlots = new List<StandardCraftingInventorySlot>();
+
+	public static StandardInventoryManager instance;
+
+	public override Inventory inventory
+	{
+		get
+		{
+			Inventory result = default(Inventory);
+			result.spacing = new Vector2(4f, 4f);
+			result.slotSize = new Vector2(32f, 32f);
+			result.gridSize = new Vector2(8f, 9f);
+			result.textureSize = new Vector2(30f, 30f);
+			result.fontSize = 10;
+			result.fontAlignment = TextAnchor.LowerCenter;
+			// Row-major 8x9 layout: 'A' armour, 'C' 2x2 grid, 'O' output, 'M' main, 'L' lower row.
+			result.slots = new char[72]
+			{
+				'A', ' ', ' ', ' ', ' ', ' ', ' ', ' ', 'A', ' ',
+				' ', 'C', 'C', ' ', ' ', ' ', 'A', ' ', ' ', 'C',
+				'C', ' ', 'O', ' ', 'A', ' ', ' ', ' ', ' ', ' ',
+				' ', ' ', 'M', 'M', 'M', 'M', 'M', 'M', 'M', 'M',
+				'M', 'M', 'M', 'M', 'M', 'M', 'M', 'M', 'M', 'M',
+				'M', 'M', 'M', 'M', 'M', 'M', ' ', ' ', ' ', ' ', ' ', ' ',
+				' ', ' ', 'L', 'L', 'L', 'L', 'L', 'L', 'L', 'L'
+			};
+			return result;
+		}
+	}
+
+	public override bool IsFull()
+	{
+		foreach (InventorySlot mainSlot in mainSlots)
+		{
+			if (mainSlot.isEmpty)
+			{
+				return false;
+			}
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// Full only when no slot is empty and no stack can take the item.
+	/// </summary>
+	public override bool IsFull(ItemBase iobj)
+	{
+		foreach (InventorySlot mainSlot in mainSlots)
+		{
+			if (mainSlot.isEmpty)
+			{
+				return false;
+			}
+		}
+		foreach (InventorySlot mainSlot2 in mainSlots)
+		{
+			if (mainSlot2.CanMerge(iobj))
+			{
+				return false;
+			}
+		}
+		return true;
+	}
+
+	public override void Add(ItemBase iobj)
+	{
+		// Tops up existing matching stacks first, so items merge before they spread into empty
+		// slots.
+		foreach (InventorySlot mainSlot in mainSlots)
+		{
+			if (iobj == null)
+			{
+				break;
+			}
+			if (!mainSlot.isEmpty && mainSlot.CanMerge(iobj))
+			{
+				iobj = mainSlot.Merge(iobj);
+			}
+		}
+		foreach (InventorySlot mainSlot2 in mainSlots)
+		{
+			if (iobj == null)
+			{
+				break;
+			}
+			if (mainSlot2.isEmpty)
+			{
+				mainSlot2.data = iobj;
+				iobj = null;
+			}
+			else if (mainSlot2.CanMerge(iobj))
+			{
+				iobj = mainSlot2.Merge(iobj);
+			}
+		}
+		if (iobj != null)
+		{
+			// Whatever does not fit is dropped in front of the player, not lost.
+			EffectManager.SpawnFloatingItem(PlayerRef.head.position, iobj, PlayerRef.head.forward * 4f, 2f);
+		}
+		Render();
+	}
+
+	/// <summary>
+	/// Same as Add but works from the last slot, so returned crafting items fill the end of the
+	/// list first.
+	/// </summary>
+	public override void AddInverse(ItemBase iobj)
+	{
+		for (int num = mainSlots.Count - 1; num >= 0; num--)
+		{
+			InventorySlot inventorySlot = mainSlots[num];
+			if (iobj == null)
+			{
+				break;
+			}
+			if (!inventorySlot.isEmpty && inventorySlot.CanMerge(iobj))
+			{
+				iobj = inventorySlot.Merge(iobj);
+			}
+		}
+		for (int num2 = mainSlots.Count - 1; num2 >= 0; num2--)
+		{
+			InventorySlot inventorySlot2 = mainSlots[num2];
+			if (iobj == null)
+			{
+				break;
+			}
+			if (inventorySlot2.isEmpty)
+			{
+				inventorySlot2.data = iobj;
+				iobj = null;
+			}
+			else if (inventorySlot2.CanMerge(iobj))
+			{
+				iobj = inventorySlot2.Merge(iobj);
+			}
+		}
+		if (iobj != null)
+		{
+			EffectManager.SpawnFloatingItem(PlayerRef.head.position, iobj, PlayerRef.head.forward * 4f, 2f);
+		}
+		Render();
+	}
+
+	public override void SetSlotTypes()
+	{
+		AddSlot('A', typeof(StandardArmorInventorySlot));
+		AddSlot('C', typeof(StandardCraftingInventorySlot));
+		AddSlot('O', typeof(StandardOutputInventorySlot));
+		AddSlot('M', typeof(StandardMainInventorySlot));
+		AddSlot('L', typeof(StandardLowerInventorySlot));
+	}
+
+	public override void OnInventoryClose()
+	{
+		foreach (StandardCraftingInventorySlot inputSlot in inputSlots)
+		{
+			// Grid items go back into the inventory when the screen closes; overflow is dropped.
+			instance.AddInverse(inputSlot.data);
+			inputSlot.data = null;
+		}
+		StandardOutputInventorySlot.instance.data = null;
+		Render();
+	}
+
+	public override void OnRender()
+	{
+	}
+
+	public override void OnAwake()
+	{
+		instance = this;
+	}
+
+	public override void OnStart()
+	{
+	}
+
+	public void CheckRecipe()
+	{
+		List<ItemBase> list = new List<ItemBase>();
+		foreach (StandardCraftingInventorySlot inputSlot in inputSlots)
+		{
+			list.Add(inputSlot.data);
+		}
+		StandardOutputInventorySlot.instance.data = CraftingEngine.Process2x2(list.ToArray());
+		Render();
+	}
+
+	public void CycleInputs()
+	{
+		foreach (StandardCraftingInventorySlot inputSlot in inputSlots)
+		{
+			if (!inputSlot.isEmpty)
+			{
+				if (inputSlot.data.amount <= 1)
+				{
+					inputSlot.data = null;
+				}
+				else
+				{
+					inputSlot.data.amount--;
+				}
+			}
+		}
+		Render();
+	}
+
+	/// <summary>
+	/// mainSlots in order, each as a ushort length and its item bytes, with length 0 for an empty
+	/// slot, then compressed.
+	/// </summary>
+	public byte[] GetData()
+	{
+		System.Collections.Generic.List<byte> list = new System.Collections.Generic.List<byte>();
+		for (int i = 0; i < mainSlots.Count; i++)
+		{
+			byte[] array = new byte[0];
+			if (mainSlots[i].data != null)
+			{
+				array = mainSlots[i].data.Serialize();
+			}
+			byte[] bytes = BitConverter.GetBytes((ushort)array.Length);
+			for (int j = 0; j < bytes.Length; j++)
+			{
+				list.Add(bytes[j]);
+			}
+			for (int k = 0; k < array.Length; k++)
+			{
+				list.Add(array[k]);
+			}
+		}
+		return GZipCompression.Compress(list.ToArray());
+	}
+
+	public void SetData(byte[] data)
+	{
+		data = GZipCompression.Decompress(data);
+		int num = 0;
+		int num2 = 0;
+		while (num < data.Length)
+		{
+			ushort num3 = BitConverter.ToUInt16(data, num);
+			num += 2;
+			byte[] array = new byte[num3];
+			Buffer.BlockCopy(data, num, array, 0, num3);
+			num += num3;
+			ItemBase itemBase = new ItemBase();
+			if (array.Length == 0)
+			{
+				itemBase = null;
+			}
+			else
+			{
+				itemBase.Deserialize(array);
+			}
+			// The record index selects the slot, so it must match the order in GetData.
+			mainSlots[num2].data = itemBase;
+			num2++;
+		}
+		Render();
+	}
+}
