@@ -168,10 +168,10 @@ public class FurnaceManager : MonoBehaviour
         if (!outputSlot.isEmpty && !outputSlot.CanMerge(FurnaceFunctions.GetResult(inputSlot.data)))
             return;
 
-        // Elapsed time is the difference between the Day × DayCount products of now and of the
-        // stored start.
-        double pastDayCount = ((double)inputTime * inputDay);
-        double dayCount = ((double)Epoch.Day * Epoch.DayCount);
+        // Elapsed time is the difference between DayCount × 1440 + Day of now and of the stored
+        // start.
+        double pastDayCount = ((double)inputDay * 1440 + inputTime);
+        double dayCount = ((double)Epoch.DayCount * 1440 + Epoch.Day);
         progressBar.value = (float)(dayCount - pastDayCount) / smeltTime;
         if ((dayCount - pastDayCount) > smeltTime || finishCache > 0)
         {

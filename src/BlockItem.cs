@@ -1,4 +1,5 @@
 using Qublock.Data;
+using Blocks = Qublock.Data.Blocks;
 
 public class BlockItem : ItemBase
 {

@@ -142,7 +142,8 @@ public class ChatManager : MonoBehaviour
             return;
         BlitzBit.BlitPacket packet = new BlitzBit.BlitPacket();
         packet.Append(messageField.text);
-        Network.tcpClient.Send(Packet.Chat, packet.ToArray());
+        if (messageField.text.StartsWith("/")) CommandManager.ProcessCommand(messageField.text);
+        else Network.tcpClient.Send(Packet.Chat, packet.ToArray());
         messageField.text = "";
         limit.text = "0 / " + messageField.characterLimit;
     }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using BlitzBit;
 using Qublock;
+using FloatingOrigin = Qublock.FloatingOrigin;
 using UnityEngine;
 
 /// <summary>

@@ -33,7 +33,7 @@ public class Chicken_Cooked_Crispy_Data : ItemData {
 
         // Range with int arguments excludes the upper bound, so this picks "eat1", "eat2" or
         // "eat3".
-        Sound.Play("eat" + UnityEngine.Random.Range(1, 4).ToString(), Player.PlayerRef.transform.position);
+        Sound.Play("eat" + UnityEngine.Random.Range(1, 4).ToString(), PlayerRef.transform.position);
         return true;
     }
 
@@ -80,7 +80,7 @@ public class Chicken_Raw_Data : ItemData {
 
         HotbarInventoryManager.instance.LowerItem(1);
 
-        Sound.Play("eat" + UnityEngine.Random.Range(1, 4).ToString(), Player.PlayerRef.transform.position);
+        Sound.Play("eat" + UnityEngine.Random.Range(1, 4).ToString(), PlayerRef.transform.position);
         return true;
     }
     /// <summary>
@@ -122,7 +122,7 @@ public class Pork_Cooked_Data : ItemData {
 
         HotbarInventoryManager.instance.LowerItem(1);
 
-        Sound.Play("eat" + UnityEngine.Random.Range(1, 4).ToString(), Player.PlayerRef.transform.position);
+        Sound.Play("eat" + UnityEngine.Random.Range(1, 4).ToString(), PlayerRef.transform.position);
         return true;
     }
 
@@ -161,7 +161,7 @@ public class Pork_Raw_Data : ItemData {
 
         HotbarInventoryManager.instance.LowerItem(1);
 
-        Sound.Play("eat" + UnityEngine.Random.Range(1, 4).ToString(), Player.PlayerRef.transform.position);
+        Sound.Play("eat" + UnityEngine.Random.Range(1, 4).ToString(), PlayerRef.transform.position);
         return true;
     }
     /// <summary>
@@ -365,7 +365,7 @@ public class RottingFlesh_Data : ItemData
 
         HotbarInventoryManager.instance.LowerItem(1);
 
-        Sound.Play("eat" + UnityEngine.Random.Range(1, 4).ToString(), Player.PlayerRef.transform.position);
+        Sound.Play("eat" + UnityEngine.Random.Range(1, 4).ToString(), PlayerRef.transform.position);
         return true;
     }
 }
@@ -428,7 +428,7 @@ public class Sign_Data : ItemData
         // The rotation stored is the player's yaw turned half a turn, so the sign faces back
         // toward the player; for example a yaw of 90 gives -90. Nothing is placed or consumed
         // here. The sign only gets placed once the opened dialog is completed.
-        SignPlaceManager.instance.SetPlaceCache((int)placePos.x, (int)placePos.y, (int)placePos.z, placement, Player.PlayerRef.transform.eulerAngles.y - 180);
+        SignPlaceManager.instance.SetPlaceCache((int)placePos.x, (int)placePos.y, (int)placePos.z, placement, PlayerRef.transform.eulerAngles.y - 180);
         SignPlaceManager.instance.Open();
         return true;
     }
@@ -748,7 +748,3 @@ public class Pickaxe_Diamond_Data : ItemData
     public override ushort defaultDurabOriginal => 1561;
 }
 
-public class Spade_Diamond : ThingItem
-{
-    public override void SetId() { Id = 21; }
-}

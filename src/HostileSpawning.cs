@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using BlitzBit;
 using Qublock;
+using FloatingOrigin = Qublock.FloatingOrigin;
+using Core = Qublock.Core;
 using Qublock.Data.Blocks;
 using Qublock.Data.Storage.Structures;
 using UnityEngine;

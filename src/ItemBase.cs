@@ -1,5 +1,6 @@
 using BufferSharp;
 using Qublock.Data;
+using Blocks = Qublock.Data.Blocks;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,6 @@
 using System.Text;
 using Qublock;
+using FloatingOrigin = Qublock.FloatingOrigin;
 using TMPro;
 using UnityEngine;
 

@@ -1,4 +1,5 @@
 using Qublock;
+using FloatingOrigin = Qublock.FloatingOrigin;
 using Qublock.Core;
 using UnityEngine;
 

@@ -1,4 +1,6 @@
 using Qublock;
+using FloatingOrigin = Qublock.FloatingOrigin;
+using Core = Qublock.Core;
 using UnityEngine;
 
 /// <summary>

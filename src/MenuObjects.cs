@@ -1,0 +1,4 @@
+public static class MenuObjects
+{
+    public static OcularMenu PauseMenu = new OcularMenu();
+}

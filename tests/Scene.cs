@@ -1,0 +1,48 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Loads the game scene as the start does, against a server on this machine (or none), and steps
+/// its frames with a fixed delta.
+/// </summary>
+public static class Scene
+{
+    public const float Frame = 1f / 60f;
+
+    public static void Load(int tcpPort = 9, int udpPort = 9)
+    {
+        PlayerLoop.Shutdown();
+        Config.Runtime.Values.LocalHosting = false;
+        Config.Runtime.Values.ServerAddress = "127.0.0.1";
+        Config.Runtime.Values.ServerTcpPort = tcpPort;
+        Config.Runtime.Values.ServerUdpPort = udpPort;
+        GameScene.Load();
+    }
+
+    public static void Run(int frames)
+    {
+        for (int i = 0; i < frames; i++) PlayerLoop.Step(Frame);
+    }
+
+    public static void RunFor(float seconds)
+    {
+        Run((int)Math.Ceiling(seconds / Frame));
+    }
+
+    /// <summary>
+    /// Steps frames until the condition holds; fails after the given number of seconds of real time.
+    /// </summary>
+    public static void RunUntil(Func<bool> condition, float seconds = 10)
+    {
+        DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+        while (!condition())
+        {
+            Assert.True(DateTime.UtcNow < end, "the condition did not hold in time");
+            PlayerLoop.Step(Frame);
+            System.Threading.Thread.Sleep(1);
+        }
+    }
+}
