@@ -14,11 +14,6 @@ namespace UnityEngine
         {
             Console.WriteLine(message);
         }
-
-        public static void LogError(object message)
-        {
-            Console.WriteLine(message);
-        }
     }
 
     public enum RuntimePlatform
@@ -50,8 +45,7 @@ namespace UnityEngine
     public enum CursorLockMode
     {
         None,
-        Locked,
-        Confined
+        Locked
     }
 
     public static class Cursor

@@ -13,23 +13,14 @@ namespace UnityEngine
         public Vector3 size = Vector3.one;
     }
 
-    public enum CollisionFlags
-    {
-        None = 0,
-        Sides = 1,
-        Above = 2,
-        Below = 4
-    }
-
     public class CharacterController : Collider
     {
         public bool isGrounded;
 
         // Translates; nothing collides.
-        public CollisionFlags Move(Vector3 motion)
+        public void Move(Vector3 motion)
         {
             transform.position = transform.position + motion;
-            return CollisionFlags.None;
         }
     }
 
@@ -37,12 +28,11 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity = Vector3.zero;
-        public float mass = 1f;
 
-        // A force over one physics step of 0.02 s, as the engine's default force mode.
+        // A force over one physics step of 0.02 s on a mass of 1, as the engine's defaults.
         public void AddForce(Vector3 force)
         {
-            velocity = velocity + force * (0.02f / (mass > 0 ? mass : 1f));
+            velocity = velocity + force * 0.02f;
         }
 
         public void AddForce(float x, float y, float z)

@@ -77,8 +77,6 @@ namespace UnityEngine
             Camera.cachedMain = null;
             Cursor.visible = true;
             Cursor.lockState = CursorLockMode.None;
-            Application.platform = RuntimePlatform.LinuxPlayer;
-            Application.targetFrameRate = -1;
         }
 
         static bool Runs(MonoBehaviour b)

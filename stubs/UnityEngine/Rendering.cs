@@ -66,7 +66,7 @@ namespace UnityEngine
         public static bool fog;
         public static float fogStartDistance;
         public static float fogEndDistance = 300f;
-        public static Color fogColor = Color.gray;
+        public static Color fogColor = new Color(0.5f, 0.5f, 0.5f, 1);
     }
 
     public enum ShadowResolution
@@ -89,7 +89,6 @@ namespace UnityEngine
         public Vector3[] vertices = new Vector3[0];
         public int[] triangles = new int[0];
         public Color[] colors = new Color[0];
-        public Vector2[] uv = new Vector2[0];
         public Rendering.IndexFormat indexFormat = Rendering.IndexFormat.UInt16;
 
         public void Clear()
@@ -97,7 +96,6 @@ namespace UnityEngine
             vertices = new Vector3[0];
             triangles = new int[0];
             colors = new Color[0];
-            uv = new Vector2[0];
         }
 
         public void RecalculateNormals()
@@ -149,11 +147,10 @@ namespace UnityEngine
     public class Sprite : Object
     {
         public Texture2D texture { get; private set; }
-        public Rect rect { get; private set; }
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            return new Sprite { texture = texture, rect = rect };
+            return new Sprite { texture = texture };
         }
     }
 
@@ -232,7 +229,6 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f;
         public float pitch = 1f;
         public float spatialBlend;
         public float minDistance = 1f;

@@ -1,10 +1,9 @@
 // Engine stand-in: Transform, the position, rotation and scale of an object in its parent's space.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform parentTransform;
         internal List<Transform> children = new List<Transform>();
@@ -122,26 +121,13 @@ namespace UnityEngine
             return children[index];
         }
 
-        // A direct child by name ("a/b" goes down a path).
+        // A direct child by name.
         public Transform Find(string n)
         {
-            Transform current = this;
-            foreach (string part in n.Split('/'))
-            {
-                Transform next = null;
-                foreach (Transform c in current.children)
-                {
-                    if (c.gameObject.name == part)
-                    {
-                        next = c;
-                        break;
-                    }
-                }
-                if (next == null)
-                    return null;
-                current = next;
-            }
-            return current;
+            foreach (Transform c in children)
+                if (c.gameObject.name == n)
+                    return c;
+            return null;
         }
 
         // In local space, as the engine's default Space.Self.
@@ -175,11 +161,6 @@ namespace UnityEngine
             Vector3 d = worldPosition - position;
             if (d.sqrMagnitude > 1e-12f)
                 rotation = Quaternion.LookRotation(d, Vector3.up);
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return new List<Transform>(children).GetEnumerator();
         }
     }
 }
