@@ -50,6 +50,7 @@ namespace Drifture
             entity = Object.Instantiate(prefab, position, Quaternion.identity).GetComponent<EntityBehaviour>();
             entity.entityId = id;
             entities[id] = entity;
+            Debug.Log("Entity " + id + " spawned: " + prefab.name + " at " + position);
             entity.OnAwake();
             if (metaData != null && metaData.Length > 0)
             {

@@ -155,7 +155,17 @@ namespace UnityEngine
             queued = new List<Func<bool>>();
             for (int i = 0; i < actions.Count; i++)
             {
-                if (!actions[i]())
+                bool done = true;
+                try
+                {
+                    done = actions[i]();
+                }
+                catch (Exception e)
+                {
+                    // An exception in a UI handler is logged, as in the engine.
+                    Console.Error.WriteLine(e);
+                }
+                if (!done)
                 {
                     // Waits, with what was fed after it, for the next frame.
                     queued.InsertRange(0, actions.GetRange(i, actions.Count - i));

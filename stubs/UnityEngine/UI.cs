@@ -109,7 +109,20 @@ namespace UnityEngine.UI
 {
     public class Text : Behaviour
     {
-        public string text = "";
+        string current = "";
+
+        // The plain renderer prints a visible text when it changes, as the screen would show it.
+        public string text
+        {
+            get { return current; }
+            set
+            {
+                if (value == current) return;
+                current = value;
+                if (!string.IsNullOrWhiteSpace(value) && gameObject != null && gameObject.activeInHierarchy)
+                    Console.WriteLine(gameObject.name + ": " + value.Trim().Replace("\r\n", "\n").Replace("\n", "\n  "));
+            }
+        }
     }
 
     public class Image : Behaviour
@@ -208,7 +221,7 @@ namespace UnityEngine
                     shown = s.value.ToString(CultureInfo.InvariantCulture) + "/" + s.maxValue.ToString(CultureInfo.InvariantCulture);
                 else if (c is UI.Image i && i.sprite != null)
                     shown = "[" + (i.sprite.texture != null ? i.sprite.texture.name : i.sprite.name) + "]";
-                if (shown == null)
+                if (string.IsNullOrWhiteSpace(shown))
                     continue;
                 // Further lines of a text are indented under the first.
                 shown = shown.Replace("\r\n", "\n").Replace("\n", "\n  ");
