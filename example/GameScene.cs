@@ -22,6 +22,8 @@ public static class GameScene
                 if (method.GetCustomAttribute<RuntimeInitializeOnLoadMethodAttribute>() != null) method.Invoke(null, null);
 
         roots.Clear();
+        // The material of the blocks' atlas, the scene's asset.
+        BlockRenderer.material = new Material { name = "Blocks" };
         Build();
         foreach (GameObject root in roots) root.SetActive(true);
         // The inventory screens are built open, so that their slots register, and are closed once
@@ -222,8 +224,6 @@ public static class GameScene
         android.androidInput_Movement = touchMovement;
         android.androidInput_Action = touchAction;
         android.controller = controls;
-        LabelledButton("Touch Dig", touchAction, edit.LeftClick_Down);
-        LabelledButton("Touch Place", touchAction, edit.RightClick_Down);
         game.AddComponent<GameInitializer>();
 
         RegisterEntities();

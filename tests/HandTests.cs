@@ -1,0 +1,131 @@
+using System;
+using BlitzBit;
+using Qublock.Core;
+using UnityEngine;
+using Xunit;
+
+public class HandTests : IDisposable
+{
+    readonly LocalServer server = new LocalServer();
+
+    public HandTests()
+    {
+        server.Join();
+    }
+
+    public void Dispose()
+    {
+        server.Dispose();
+    }
+
+    static void Line(string line)
+    {
+        Assert.True(InputDevice.Feed(line));
+        Scene.Run(1);
+    }
+
+    /// <summary>
+    /// Puts an item into the lower inventory row, which the hotbar shows.
+    /// </summary>
+    static void Hold(int index, ItemBase item)
+    {
+        StandardLowerInventorySlot.instances[index].data = item;
+        StandardInventoryManager.instance.Render();
+    }
+
+    static int Count(ushort id)
+    {
+        int count = 0;
+        foreach (InventorySlot slot in StandardInventoryManager.mainSlots)
+            if (slot.data != null && slot.data.IsBlock && slot.data.Id == id) count += slot.data.amount;
+        return count;
+    }
+
+    static void Dig(int x, int y, int z)
+    {
+        Line("hold Mouse0");
+        Scene.RunUntil(() => World.data[x, y, z] == 0);
+        Line("release Mouse0");
+    }
+
+    [Fact]
+    public void BreakingStoneWithAPickaxeCollectsCobblestoneAndWearsThePickaxe()
+    {
+        ItemBase pickaxe = new Pickaxe_Stone();
+        Hold(0, pickaxe);
+        Line("look 90 0");
+        Dig(0, 69, 0);
+        Assert.Equal(1, Count(4));
+        Assert.Equal(130, pickaxe.durabCurrent);
+    }
+
+    [Fact]
+    public void BreakingWhatTheHandCannotCollectGivesNothing()
+    {
+        World.EditBlockRemote(0, 69, 0, 43);
+        Line("look 90 0");
+        Dig(0, 69, 0);
+        foreach (InventorySlot slot in StandardInventoryManager.mainSlots) Assert.Null(slot.data);
+    }
+
+    [Fact]
+    public void PlacingABlockUsesOneFromTheStackButNotInThePlayersCell()
+    {
+        Hold(0, new BlockItem(15, 10));
+        Line("look 90 0");
+        Line("hold Mouse1");
+        Scene.RunFor(0.5f);
+        Line("release Mouse1");
+        Assert.Equal(0, World.data[0, 70, 0]);
+        Assert.Equal(10, Count(15));
+
+        Line("look 60 0");
+        Line("hold Mouse1");
+        Scene.RunUntil(() => World.data[0, 70, 1] == 15);
+        Line("release Mouse1");
+        Assert.Equal(9, Count(15));
+    }
+
+    [Fact]
+    public void EditsTravelBetweenClientsThroughTheServer()
+    {
+        TcpClient other = new TcpClient();
+        Assert.True(other.Connect("127.0.0.1", server.host.TcpPort));
+        BlitPacket join = new BlitPacket();
+        join.Append("Other");
+        join.Append("");
+        other.Send(Packet.Join, join.ToArray());
+        int[] relayed = null;
+        other.AddPacket(7, e =>
+        {
+            BlitPacket p = new BlitPacket(e);
+            relayed = new int[] { p.GetInt32(), p.GetInt32(), p.GetInt32(), p.GetUInt16() };
+        });
+        Scene.RunFor(0.2f);
+
+        BlitPacket edit = new BlitPacket();
+        edit.Append(3);
+        edit.Append(70);
+        edit.Append(3);
+        edit.Append((ushort)8);
+        other.Send(Packet.BlockEdit, edit.ToArray());
+        Scene.RunUntil(() => World.data[3, 70, 3] == 8);
+
+        World.EditBlock(2, 70, 2, 15);
+        Scene.RunUntil(() => { other.RunCallBacks(); return relayed != null; });
+        Assert.Equal(new int[] { 2, 70, 2, 15 }, relayed);
+        other.Disconnect();
+    }
+
+    [Fact]
+    public void HotbarKeysSelectACell()
+    {
+        ItemBase first = new BlockItem(15, 1), last = new BlockItem(4, 1);
+        Hold(0, first);
+        Hold(7, last);
+        Line("key Alpha1");
+        Assert.Same(last, HotbarInventoryManager.instance.GetSelected());
+        Line("key RightBracket");
+        Assert.Same(first, HotbarInventoryManager.instance.GetSelected());
+    }
+}
