@@ -119,7 +119,7 @@ namespace UnityEngine.UI
             {
                 if (value == current) return;
                 current = value;
-                if (!string.IsNullOrWhiteSpace(value) && gameObject != null && gameObject.activeInHierarchy)
+                if (!string.IsNullOrWhiteSpace(value) && gameObject != null && TextScreen.Visible(this))
                     Console.WriteLine(gameObject.name + ": " + value.Trim().Replace("\r\n", "\n").Replace("\n", "\n  "));
             }
         }
@@ -201,12 +201,24 @@ namespace UnityEngine
     // The screen as text: one line per visible text, value or textured image, in creation order.
     public static class TextScreen
     {
+        /// <summary>
+        /// Active and enabled, and for the interface's own elements on the screen: the game hides
+        /// some of them by moving them far off it.
+        /// </summary>
+        public static bool Visible(Component c)
+        {
+            if (!c.gameObject.activeInHierarchy || (c is Behaviour b && !b.enabled)) return false;
+            if (!(c is UI.Text || c is UI.InputField || c is UI.Slider || c is UI.Image)) return true;
+            Vector3 p = c.transform.position;
+            return p.x > -Screen.width && p.x < 2 * Screen.width && p.y > -Screen.height && p.y < 2 * Screen.height;
+        }
+
         public static string Render()
         {
             StringBuilder sb = new StringBuilder();
             foreach (Component c in Registry.components)
             {
-                if (c.destroyed || c.gameObject == null || !c.gameObject.activeInHierarchy || (c is Behaviour b && !b.enabled))
+                if (c.destroyed || c.gameObject == null || !Visible(c))
                     continue;
                 string shown = null;
                 if (c is UI.Text t)
