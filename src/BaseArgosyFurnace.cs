@@ -178,9 +178,9 @@ public class FurnaceManager : MonoBehaviour
             if ((dayCount - pastDayCount) > smeltTime)
             {
                 // finishCache counts smelts still owed when more than one smeltTime has passed.
-                // For example, elapsed 120 with smeltTime 42 gives RoundToInt(2.86 + 1) = 4, and
-                // after this smelt 3 remain, done one per frame.
-                finishCache = Mathf.RoundToInt((float)((dayCount - pastDayCount) / smeltTime) + 1);
+                // For example, elapsed 120 with smeltTime 42 gives RoundToInt(2.86) = 3, and
+                // after this smelt 2 remain, done one per frame.
+                finishCache = Mathf.RoundToInt((float)((dayCount - pastDayCount) / smeltTime));
             }
             finishCache -= 1;
             // Restarting from now times the next item from this smelt.
