@@ -274,6 +274,8 @@ public static class GameScene
         sign.wallContent = Child("Wall Sign Text", sign.wallSignTransform.gameObject).AddComponent<TextMeshPro>();
         sign.standingSignTransform = Child("Standing Sign", signObject).transform;
         sign.standingContent = Child("Standing Sign Text", sign.standingSignTransform.gameObject).AddComponent<TextMeshPro>();
+        sign.wallSignTransform.gameObject.SetActive(false);
+        sign.standingSignTransform.gameObject.SetActive(false);
         EntityBlockBase.RegisterPrefab(46, signObject);
 
         // Spawn markers: pig, chicken, cow, zombie, hell zombie.

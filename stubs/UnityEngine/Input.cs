@@ -147,6 +147,17 @@ namespace UnityEngine
             }
         }
 
+        // A field whose edit Return ended; the event system tells it after the frame's Updates.
+        static InputField endedEdit;
+
+        internal static void EndEdit()
+        {
+            InputField field = endedEdit;
+            endedEdit = null;
+            if (field != null)
+                field.onEndEdit.Invoke(field.text);
+        }
+
         // Called by the loop at the start of a frame: applies what was fed since the last frame.
         internal static void BeginFrame()
         {
@@ -195,6 +206,7 @@ namespace UnityEngine
             queued.Clear();
             hovered = null;
             focused = null;
+            endedEdit = null;
         }
 
         internal static InputField Focused
@@ -213,7 +225,7 @@ namespace UnityEngine
             InputField field = Focused;
             focused = null;
             if (key == KeyCode.Return && field != null)
-                field.onEndEdit.Invoke(field.text);
+                endedEdit = field;
             else
                 focused = field;
         }

@@ -49,6 +49,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in all)
                 if (b.started && b.updateMethod != null && Runs(b))
                     Call(b, b.updateMethod);
+            InputDevice.EndEdit();
             foreach (MonoBehaviour b in all)
                 if (b.started && b.lateUpdateMethod != null && Runs(b))
                     Call(b, b.lateUpdateMethod);
