@@ -134,7 +134,7 @@ public static class GameScene
         LabelledButton("Place Sign", sign.overlay, sign.Close);
 
         GameObject flash = Child("Screen Flash", ui);
-        flash.AddComponent<Image>();
+        flash.AddComponent<Image>().sprite = Sprite.Create(new Texture2D(1, 1) { name = "red flash" }, new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
         SurvivorScreenFlash screenFlash = flash.AddComponent<SurvivorScreenFlash>();
         screenFlash.startThickness = 0.5f;
         screenFlash.startColor = new Color(1, 0, 0, 0);
@@ -156,6 +156,7 @@ public static class GameScene
         Camera camera = head.AddComponent<Camera>();
         FirstPersonPlayerController controls = player.AddComponent<FirstPersonPlayerController>();
         controls.controller = player.AddComponent<CharacterController>();
+        controls.controller.isGrounded = true;
         controls.playerCamera = camera;
         loading.playerControls = controls;
         player.AddComponent<PlayerReference>().head = head.transform;
@@ -213,8 +214,8 @@ public static class GameScene
         game.AddComponent<DoorManager>();
         game.AddComponent<ParticleSpawner>().particles = new ParticleInfo[]
         {
-            new ParticleInfo { name = "ascend", prefab = Prefab("Ascend Particle") },
-            new ParticleInfo { name = "damage", prefab = Prefab("Damage Particle") }
+            new ParticleInfo { name = "ascend", prefab = Particle("ascend") },
+            new ParticleInfo { name = "damage", prefab = Particle("damage") }
         };
         game.AddComponent<HostileSpawning>();
         game.AddComponent<PassiveSpawning>();
@@ -312,6 +313,13 @@ public static class GameScene
         typeof(T).GetField("turnSpeed").SetValue(entity, 90f);
         typeof(T).GetField("jumpPower").SetValue(entity, 5f);
         return creature;
+    }
+
+    static GameObject Particle(string name)
+    {
+        GameObject particle = Prefab(name);
+        particle.AddComponent<ParticleSystem>();
+        return particle;
     }
 
     static GameObject PlayerPrefab()

@@ -225,6 +225,17 @@ namespace UnityEngine
         Custom
     }
 
+    // A particle effect plays once when it starts: it draws nothing, prints one line naming the
+    // effect and leaves.
+    public class ParticleSystem : MonoBehaviour
+    {
+        void Start()
+        {
+            Debug.Log("Particle: " + gameObject.name + " at " + transform.position);
+            Destroy(gameObject);
+        }
+    }
+
     // Play prints one line naming the clip.
     public class AudioSource : Behaviour
     {

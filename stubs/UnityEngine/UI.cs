@@ -231,7 +231,7 @@ namespace UnityEngine
                     shown = p.text;
                 else if (c is UI.Slider s)
                     shown = s.value.ToString(CultureInfo.InvariantCulture) + "/" + s.maxValue.ToString(CultureInfo.InvariantCulture);
-                else if (c is UI.Image i && i.sprite != null)
+                else if (c is UI.Image i && i.sprite != null && i.color.a > 0)
                     shown = "[" + (i.sprite.texture != null ? i.sprite.texture.name : i.sprite.name) + "]";
                 if (string.IsNullOrWhiteSpace(shown))
                     continue;
