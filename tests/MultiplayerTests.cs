@@ -1,0 +1,108 @@
+using System;
+using System.IO;
+using BlitzBit;
+using UnityEngine;
+using Xunit;
+
+public class MultiplayerTests : IDisposable
+{
+    readonly LocalServer server = new LocalServer();
+
+    public MultiplayerTests()
+    {
+        server.Join();
+    }
+
+    public void Dispose()
+    {
+        server.Dispose();
+    }
+
+    static NetworkedPlayer Other
+    {
+        get { return UnityEngine.Object.FindObjectOfType<NetworkedPlayer>(); }
+    }
+
+    [Fact]
+    public void PlayersSeeEachOtherJoinMoveAndLeave()
+    {
+        using (SecondPlayer second = new SecondPlayer(server, "Other"))
+        {
+            Scene.RunUntil(() => Other != null, 20);
+            second.WaitFor("Simulating Chunks");
+            second.Send("wait 1");
+            second.Send("screen");
+            second.WaitFor("Name Tag: Player");
+            second.Send("hold W");
+            second.Send("wait 1");
+            second.Send("release W");
+            Scene.RunUntil(() => Other.transform.position.z > 2 && Math.Abs(Other.transform.position.y - 70) < 0.01f, 20);
+            Assert.Equal("Other", Other.username);
+            second.Send("quit");
+            Scene.RunUntil(() => Other == null, 20);
+        }
+    }
+
+    [Fact]
+    public void SoundsReachEveryClient()
+    {
+        using (SecondPlayer second = new SecondPlayer(server, "Other"))
+        {
+            Scene.RunUntil(() => Other != null, 20);
+            StringWriter log = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(log);
+            try
+            {
+                Sound.Play("bell", new Vector3(1, 70, 2));
+                second.WaitFor("Sound: bell at (1.00, 70.00, 2.00)");
+                Scene.RunUntil(() => log.ToString().Contains("Sound: bell at (1.00, 70.00, 2.00)"));
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+        }
+    }
+
+    [Fact]
+    public void AHitFromANearbyPlayerHurts()
+    {
+        TcpClient other = new TcpClient();
+        Assert.True(other.Connect("127.0.0.1", server.host.TcpPort));
+        BlitPacket join = new BlitPacket();
+        join.Append("Other");
+        join.Append("");
+        other.Send(Packet.Join, join.ToArray());
+        Scene.RunUntil(() => Other != null);
+        Scene.Run(2);
+        BlitPacket position = new BlitPacket();
+        position.Append("Other");
+        foreach (float value in new float[] { 0, 70, 3, 0, 180 }) position.Append(value);
+        other.Send(0, position.ToArray());
+        Scene.RunUntil(() => Other != null && Other.transform.position.z == 3);
+
+        BlitPacket hit = new BlitPacket();
+        hit.Append("Player");
+        hit.Append("Other");
+        hit.Append(3);
+        other.Send(34, hit.ToArray());
+        Scene.RunUntil(() => Subsistion.Health == 17);
+        other.Disconnect();
+    }
+
+    [Fact]
+    public void PlayerDataComesBackAtTheNextJoin()
+    {
+        StandardInventoryManager.mainSlots[2].data = new BlockItem(4, 33);
+        PlayerRef.transform.position = new Vector3(5, 71, -6);
+        Subsistion.SetHealth(13);
+        PlayerDataManager.instance.MakeSaveCall();
+        Scene.RunFor(0.3f);
+
+        server.Join();
+        Assert.Equal(33, StandardInventoryManager.mainSlots[2].data.amount);
+        Assert.Equal(new Vector3(5, 71, -6), PlayerRef.transform.position);
+        Assert.Equal(13, Subsistion.Health);
+    }
+}
