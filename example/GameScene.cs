@@ -175,8 +175,8 @@ public static class GameScene
         highlighting.lowerHighLight = Root("Lower Highlight").transform;
         highlighting.upperHighLight = Root("Upper Highlight").transform;
         WalkSoundEffect steps = player.AddComponent<WalkSoundEffect>();
-        steps.offset = new Vector3(0, -0.5f, 0);
-        steps.downPark = 0.5f;
+        steps.offset = new Vector3(0, 0.5f, 0);
+        steps.downPark = 1;
         player.AddComponent<CubicChunkLoader>();
         player.AddComponent<ChunkStreamFeed>();
 
@@ -225,6 +225,8 @@ public static class GameScene
         android.androidInput_Movement = touchMovement;
         android.androidInput_Action = touchAction;
         android.controller = controls;
+        TouchButton("Touch Dig", touchAction, edit.LeftClick_Down, edit.LeftClick_Up);
+        TouchButton("Touch Place", touchAction, edit.RightClick_Down, edit.RightClick_Up);
         game.AddComponent<GameInitializer>();
 
         RegisterEntities();
@@ -379,15 +381,32 @@ public static class GameScene
         return manager;
     }
 
+    /// <summary>
+    /// Day from hour 0 to 12 (noon at 6), with a dawn and a dusk, and night after.
+    /// </summary>
     static Gradient Band(Color night, Color day)
     {
         Gradient gradient = new Gradient();
         gradient.SetKeys(new GradientColorKey[]
         {
-            new GradientColorKey(night, 0), new GradientColorKey(day, 0.25f),
-            new GradientColorKey(day, 0.45f), new GradientColorKey(night, 0.55f), new GradientColorKey(night, 1)
+            new GradientColorKey(night, 0), new GradientColorKey(day, 0.1f),
+            new GradientColorKey(day, 0.4f), new GradientColorKey(night, 0.5f), new GradientColorKey(night, 1)
         });
         return gradient;
+    }
+
+    static void TouchButton(string name, GameObject parent, UnityEngine.Events.UnityAction down, UnityEngine.Events.UnityAction up)
+    {
+        GameObject buttonObject = Child(name, parent);
+        buttonObject.AddComponent<Text>().text = name;
+        UnityEngine.EventSystems.EventTrigger trigger = buttonObject.AddComponent<UnityEngine.EventSystems.EventTrigger>();
+        foreach (UnityEngine.EventSystems.EventTriggerType type in new[] { UnityEngine.EventSystems.EventTriggerType.PointerDown, UnityEngine.EventSystems.EventTriggerType.PointerUp })
+        {
+            UnityEngine.EventSystems.EventTrigger.Entry entry = new UnityEngine.EventSystems.EventTrigger.Entry { eventID = type };
+            UnityEngine.Events.UnityAction action = type == UnityEngine.EventSystems.EventTriggerType.PointerDown ? down : up;
+            entry.callback.AddListener((e) => action());
+            trigger.triggers.Add(entry);
+        }
     }
 
     static GameObject Root(string name)

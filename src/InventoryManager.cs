@@ -6,8 +6,8 @@ using UnityEngine.UI;
 /// <summary>
 /// Base of the inventory screens. Awake builds one slot object per letter of inventory.slots under
 /// rootObject, in row-major order, each named after this object and its cell index (for example
-/// "Standard 40") and holding the slot class registered for its letter, an Image and an amount
-/// Text. rootObject (the panel shown and hidden) must be set before Awake; without one the grid goes
+/// "Standard 40") and holding the slot class registered for its letter, an Image, an amount Text
+/// and a child with the item's Image. rootObject (the panel shown and hidden) must be set before Awake; without one the grid goes
 /// under this object. Subclasses use the On* hooks instead of the Unity messages.
 /// </summary>
 public class InventoryManager : MonoBehaviour
@@ -79,6 +79,10 @@ public class InventoryManager : MonoBehaviour
             slot.manager = this;
             cell.AddComponent<Image>();
             cell.AddComponent<Text>();
+            GameObject icon = new GameObject(cell.name + " Item");
+            icon.transform.SetParent(cell.transform);
+            icon.transform.position = cell.transform.position;
+            slot.icon = icon.AddComponent<Image>();
             slots.Add(slot);
         }
     }

@@ -4,9 +4,9 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
-/// One cell of an inventory screen, built by its InventoryManager with an Image for the item and a
-/// Text for the amount on the same object. It declares no Start or OnDestroy, because most
-/// subclasses register themselves in their own.
+/// One cell of an inventory screen, built by its InventoryManager with an Image (its frame) and a
+/// Text for the amount on the same object, and the item's Image on a child. It declares no Start
+/// or OnDestroy, because most subclasses register themselves in their own.
 /// </summary>
 public class InventorySlot : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerClickHandler
 {
@@ -18,6 +18,11 @@ public class InventorySlot : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
     public ItemBase data;
 
     public InventoryManager manager;
+
+    /// <summary>
+    /// The item's picture, on a child, so the cell's own Image stays its frame.
+    /// </summary>
+    public Image icon;
 
     public bool isEmpty => data == null;
 
@@ -98,9 +103,8 @@ public class InventorySlot : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
     public void Render()
     {
         Texture2D texture = (data != null && data.isTexture) ? data.GetTexture() : null;
-        Image image = GetComponent<Image>();
-        if (image != null)
-            image.sprite = texture == null ? null : Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
+        if (icon != null)
+            icon.sprite = texture == null ? null : Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         Text text = GetComponent<Text>();
         if (text != null)
             text.text = (data == null || data.amount <= 1) ? "" : data.amount.ToString();

@@ -96,8 +96,10 @@ namespace UnityEngine
                 {
                     if (!Enum.TryParse(rest, false, out KeyCode key) || !Enum.IsDefined(key) || rest.Length == 0 || !char.IsLetter(rest[0]))
                         return false;
+                    // A key still down from the last frame is let go for a frame first, so that a
+                    // second press is a new press.
                     if (command == "key")
-                        Add(() => Press(key));
+                        queued.Add(() => (held.Contains(key) || !current.Contains(key)) && Press(key));
                     else if (command == "hold")
                         Add(() => held.Add(key));
                     else
@@ -219,7 +221,7 @@ namespace UnityEngine
             }
         }
 
-        static void Press(KeyCode key)
+        static bool Press(KeyCode key)
         {
             taps.Add(key);
             InputField field = Focused;
@@ -228,6 +230,7 @@ namespace UnityEngine
                 endedEdit = field;
             else
                 focused = field;
+            return true;
         }
 
         static void Add(Action action)

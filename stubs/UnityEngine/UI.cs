@@ -103,6 +103,56 @@ namespace UnityEngine.EventSystems
     {
         void OnPointerExit(PointerEventData eventData);
     }
+
+    // A touch screen presses and lifts a finger on a control; the scene's touch buttons hand
+    // those events on with an EventTrigger.
+    public interface IPointerDownHandler
+    {
+        void OnPointerDown(PointerEventData eventData);
+    }
+
+    public interface IPointerUpHandler
+    {
+        void OnPointerUp(PointerEventData eventData);
+    }
+
+    public enum EventTriggerType
+    {
+        PointerDown,
+        PointerUp
+    }
+
+    public class EventTrigger : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
+    {
+        public class TriggerEvent : UnityEvent<PointerEventData>
+        {
+        }
+
+        public class Entry
+        {
+            public EventTriggerType eventID;
+            public TriggerEvent callback = new TriggerEvent();
+        }
+
+        public List<Entry> triggers = new List<Entry>();
+
+        public void OnPointerDown(PointerEventData eventData)
+        {
+            Run(EventTriggerType.PointerDown, eventData);
+        }
+
+        public void OnPointerUp(PointerEventData eventData)
+        {
+            Run(EventTriggerType.PointerUp, eventData);
+        }
+
+        void Run(EventTriggerType type, PointerEventData eventData)
+        {
+            foreach (Entry entry in triggers)
+                if (entry.eventID == type)
+                    entry.callback.Invoke(eventData);
+        }
+    }
 }
 
 namespace UnityEngine.UI
