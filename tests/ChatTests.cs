@@ -1,30 +1,13 @@
 using System;
 using UnityEngine;
 using Xunit;
+using static Scene;
 
-public class ChatTests : IDisposable
+public class ChatTests : InWorld
 {
-    readonly LocalServer server = new LocalServer();
-
-    public ChatTests()
-    {
-        server.Join();
-    }
-
-    public void Dispose()
-    {
-        server.Dispose();
-    }
-
     static ChatManager Chat
     {
         get { return UnityEngine.Object.FindObjectOfType<ChatManager>(); }
-    }
-
-    static void Line(string line)
-    {
-        Assert.True(InputDevice.Feed(line));
-        Scene.Run(1);
     }
 
     static void Say(string text)
@@ -32,14 +15,6 @@ public class ChatTests : IDisposable
         Line("key T");
         Line("type " + text);
         Line("key Return");
-    }
-
-    static int Count(ushort id, ulong typeId)
-    {
-        int count = 0;
-        foreach (InventorySlot slot in StandardInventoryManager.mainSlots)
-            if (slot.data != null && slot.data.Id == id && slot.data.typeId == typeId) count += slot.data.amount;
-        return count;
     }
 
     [Fact]

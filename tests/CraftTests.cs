@@ -2,40 +2,10 @@ using System;
 using Qublock.Core;
 using UnityEngine;
 using Xunit;
+using static Scene;
 
-public class CraftTests : IDisposable
+public class CraftTests : InWorld
 {
-    readonly LocalServer server = new LocalServer();
-
-    public CraftTests()
-    {
-        server.Join();
-    }
-
-    public void Dispose()
-    {
-        server.Dispose();
-    }
-
-    static void Line(string line)
-    {
-        Assert.True(InputDevice.Feed(line));
-        Scene.Run(1);
-    }
-
-    static InventorySlot Slot(string name)
-    {
-        return Array.Find(UnityEngine.Object.FindObjectsOfType<InventorySlot>(), slot => slot.gameObject.name == name);
-    }
-
-    static int Count(ushort id)
-    {
-        int count = 0;
-        foreach (InventorySlot slot in StandardInventoryManager.mainSlots)
-            if (slot.data != null && slot.data.IsBlock && slot.data.Id == id) count += slot.data.amount;
-        return count;
-    }
-
     static void Give(int index, ItemBase item)
     {
         StandardInventoryManager.mainSlots[index].data = item;

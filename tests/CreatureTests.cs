@@ -3,21 +3,10 @@ using System.Linq;
 using Qublock.Core;
 using UnityEngine;
 using Xunit;
+using static Scene;
 
-public class CreatureTests : IDisposable
+public class CreatureTests : InWorld
 {
-    readonly LocalServer server = new LocalServer();
-
-    public CreatureTests()
-    {
-        server.Join();
-    }
-
-    public void Dispose()
-    {
-        server.Dispose();
-    }
-
     static T Spawn<T>(int type, Vector3 position) where T : EntityBehaviour
     {
         DriftureManager.CreateEntity.Invoke(type, position, new byte[0]);
@@ -120,18 +109,6 @@ public class CreatureTests : IDisposable
         Assert.All(StandardInventoryManager.mainSlots, slot => Assert.Null(slot.data));
         ChatManager chat = UnityEngine.Object.FindObjectOfType<ChatManager>();
         Scene.RunUntil(() => Drops().Length == 2 && chat.chat.text.Contains("<color=#ff0000ff>Player "));
-    }
-
-    static void Line(string line)
-    {
-        Assert.True(InputDevice.Feed(line));
-        Scene.Run(1);
-    }
-
-    static void Hold(ItemBase item)
-    {
-        StandardLowerInventorySlot.instances[0].data = item;
-        StandardInventoryManager.instance.Render();
     }
 
     static ItemBase ItemOf(FloatingItemEntity drop)

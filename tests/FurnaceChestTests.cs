@@ -2,19 +2,10 @@ using System;
 using Qublock.Core;
 using UnityEngine;
 using Xunit;
+using static Scene;
 
 public class FurnaceChestTests
 {
-    static void Line(string line)
-    {
-        Assert.True(InputDevice.Feed(line));
-        Scene.Run(1);
-    }
-
-    static InventorySlot Slot(string name)
-    {
-        return Array.Find(UnityEngine.Object.FindObjectsOfType<InventorySlot>(), slot => slot.gameObject.name == name);
-    }
 
     static byte[] FurnaceData(ItemBase fuel, ItemBase input, float inputTime, int inputDay)
     {

@@ -3,44 +3,10 @@ using BlitzBit;
 using Qublock.Core;
 using UnityEngine;
 using Xunit;
+using static Scene;
 
-public class HandTests : IDisposable
+public class HandTests : InWorld
 {
-    readonly LocalServer server = new LocalServer();
-
-    public HandTests()
-    {
-        server.Join();
-    }
-
-    public void Dispose()
-    {
-        server.Dispose();
-    }
-
-    static void Line(string line)
-    {
-        Assert.True(InputDevice.Feed(line));
-        Scene.Run(1);
-    }
-
-    /// <summary>
-    /// Puts an item into the lower inventory row, which the hotbar shows.
-    /// </summary>
-    static void Hold(int index, ItemBase item)
-    {
-        StandardLowerInventorySlot.instances[index].data = item;
-        StandardInventoryManager.instance.Render();
-    }
-
-    static int Count(ushort id)
-    {
-        int count = 0;
-        foreach (InventorySlot slot in StandardInventoryManager.mainSlots)
-            if (slot.data != null && slot.data.IsBlock && slot.data.Id == id) count += slot.data.amount;
-        return count;
-    }
-
     static void Dig(int x, int y, int z)
     {
         Line("hold Mouse0");
@@ -52,7 +18,7 @@ public class HandTests : IDisposable
     public void BreakingStoneWithAPickaxeCollectsCobblestoneAndWearsThePickaxe()
     {
         ItemBase pickaxe = new Pickaxe_Stone();
-        Hold(0, pickaxe);
+        Hold(pickaxe);
         Line("look 90 0");
         Dig(0, 69, 0);
         Assert.Equal(1, Count(4));
@@ -71,7 +37,7 @@ public class HandTests : IDisposable
     [Fact]
     public void PlacingABlockUsesOneFromTheStackButNotInThePlayersCell()
     {
-        Hold(0, new BlockItem(15, 10));
+        Hold(new BlockItem(15, 10));
         Line("look 90 0");
         Line("hold Mouse1");
         Scene.RunFor(0.5f);
@@ -89,12 +55,7 @@ public class HandTests : IDisposable
     [Fact]
     public void EditsTravelBetweenClientsThroughTheServer()
     {
-        TcpClient other = new TcpClient();
-        Assert.True(other.Connect("127.0.0.1", server.host.TcpPort));
-        BlitPacket join = new BlitPacket();
-        join.Append("Other");
-        join.Append("");
-        other.Send(Packet.Join, join.ToArray());
+        TcpClient other = server.Connect("Other");
         int[] relayed = null;
         other.AddPacket(7, e =>
         {
@@ -121,8 +82,8 @@ public class HandTests : IDisposable
     public void HotbarKeysSelectACell()
     {
         ItemBase first = new BlockItem(15, 1), last = new BlockItem(4, 1);
-        Hold(0, first);
-        Hold(7, last);
+        Hold(first);
+        Hold(last, 7);
         Line("key Alpha1");
         Assert.Same(last, HotbarInventoryManager.instance.GetSelected());
         Line("key RightBracket");

@@ -3,33 +3,10 @@ using BlitzBit;
 using Qublock.Core;
 using UnityEngine;
 using Xunit;
+using static Scene;
 
-public class ItemUseTests : IDisposable
+public class ItemUseTests : InWorld
 {
-    readonly LocalServer server = new LocalServer();
-
-    public ItemUseTests()
-    {
-        server.Join();
-    }
-
-    public void Dispose()
-    {
-        server.Dispose();
-    }
-
-    static void Line(string line)
-    {
-        Assert.True(InputDevice.Feed(line));
-        Scene.Run(1);
-    }
-
-    static void Hold(ItemBase item)
-    {
-        StandardLowerInventorySlot.instances[0].data = item;
-        StandardInventoryManager.instance.Render();
-    }
-
     static void RightClick()
     {
         Line("hold Mouse1");
@@ -67,19 +44,14 @@ public class ItemUseTests : IDisposable
     [Fact]
     public void DoorsTurnForEveryClient()
     {
-        TcpClient other = new TcpClient();
-        Assert.True(other.Connect("127.0.0.1", server.host.TcpPort));
-        BlitPacket join = new BlitPacket();
-        join.Append("Other");
-        join.Append("");
-        other.Send(Packet.Join, join.ToArray());
+        TcpClient other = server.Connect("Other");
         int heard = 0;
         other.AddPacket(44, e => heard++);
 
         World.EditBlockRemote(0, 70, 1, 45);
-        Scene.RunFor(0.5f);
+        Scene.Run(1);
         Transform leaf = UnityEngine.Object.FindObjectOfType<DoorEntity>().doorTransform;
-        Assert.Equal(new Vector3(0.406f, 70, 1), leaf.position);
+        Scene.RunUntil(() => leaf.position == new Vector3(0.406f, 70, 1));
 
         BlitPacket toggle = new BlitPacket();
         toggle.Append(0f);

@@ -25,10 +25,42 @@ public sealed class LocalServer : IDisposable
         Scene.RunUntil(() => Network.Running && !Config.Runtime.Values.Loading && !LoadingScreen.instance.loadingScreen.activeSelf);
     }
 
+    /// <summary>
+    /// Another client that joins under the name, speaking the protocol itself.
+    /// </summary>
+    public BlitzBit.TcpClient Connect(string username)
+    {
+        BlitzBit.TcpClient other = new BlitzBit.TcpClient();
+        Xunit.Assert.True(other.Connect("127.0.0.1", host.TcpPort));
+        BlitzBit.BlitPacket join = new BlitzBit.BlitPacket();
+        join.Append(username);
+        join.Append("");
+        other.Send(Packet.Join, join.ToArray());
+        return other;
+    }
+
     public void Dispose()
     {
         UnityEngine.PlayerLoop.Shutdown();
         host.Dispose();
         if (Directory.Exists(folder)) Directory.Delete(folder, true);
+    }
+}
+
+/// <summary>
+/// Tests that run in a scene joined to a server of their own.
+/// </summary>
+public abstract class InWorld : IDisposable
+{
+    protected readonly LocalServer server = new LocalServer();
+
+    protected InWorld()
+    {
+        server.Join();
+    }
+
+    public void Dispose()
+    {
+        server.Dispose();
     }
 }

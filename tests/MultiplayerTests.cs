@@ -3,21 +3,10 @@ using System.IO;
 using BlitzBit;
 using UnityEngine;
 using Xunit;
+using static Scene;
 
-public class MultiplayerTests : IDisposable
+public class MultiplayerTests : InWorld
 {
-    readonly LocalServer server = new LocalServer();
-
-    public MultiplayerTests()
-    {
-        server.Join();
-    }
-
-    public void Dispose()
-    {
-        server.Dispose();
-    }
-
     static NetworkedPlayer Other
     {
         get { return UnityEngine.Object.FindObjectOfType<NetworkedPlayer>(); }
@@ -68,12 +57,7 @@ public class MultiplayerTests : IDisposable
     [Fact]
     public void AHitFromANearbyPlayerHurts()
     {
-        TcpClient other = new TcpClient();
-        Assert.True(other.Connect("127.0.0.1", server.host.TcpPort));
-        BlitPacket join = new BlitPacket();
-        join.Append("Other");
-        join.Append("");
-        other.Send(Packet.Join, join.ToArray());
+        TcpClient other = server.Connect("Other");
         Scene.RunUntil(() => Other != null);
         Scene.Run(2);
         BlitPacket position = new BlitPacket();

@@ -22,6 +22,37 @@ public static class Scene
         GameScene.Load();
     }
 
+    /// <summary>
+    /// Feeds one input line and lets a frame run.
+    /// </summary>
+    public static void Line(string line)
+    {
+        Assert.True(InputDevice.Feed(line));
+        Run(1);
+    }
+
+    /// <summary>
+    /// Puts an item into a cell of the lower inventory row, which the hotbar shows.
+    /// </summary>
+    public static void Hold(ItemBase item, int index = 0)
+    {
+        StandardLowerInventorySlot.instances[index].data = item;
+        StandardInventoryManager.instance.Render();
+    }
+
+    public static int Count(ushort id, ulong typeId = 1)
+    {
+        int count = 0;
+        foreach (InventorySlot slot in StandardInventoryManager.mainSlots)
+            if (slot.data != null && slot.data.Id == id && slot.data.typeId == typeId) count += slot.data.amount;
+        return count;
+    }
+
+    public static InventorySlot Slot(string name)
+    {
+        return Array.Find(UnityEngine.Object.FindObjectsOfType<InventorySlot>(), slot => slot.gameObject.name == name);
+    }
+
     public static void Run(int frames)
     {
         for (int i = 0; i < frames; i++) PlayerLoop.Step(Frame);

@@ -4,14 +4,10 @@ using Qublock.Core;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
+using static Scene;
 
 public class SkyMenuTests
 {
-    static void Line(string line)
-    {
-        Assert.True(InputDevice.Feed(line));
-        Scene.Run(1);
-    }
 
     static GameObject Stars
     {

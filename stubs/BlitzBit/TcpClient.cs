@@ -75,18 +75,9 @@ namespace BlitzBit
         {
             Socket s = socket;
             if (!connected || s == null) return;
-            payload = payload ?? new byte[0];
-            byte[] frame = new byte[8 + payload.Length];
-            BinaryPrimitives.WriteInt32LittleEndian(frame.AsSpan(0), payload.Length);
-            BinaryPrimitives.WriteInt32LittleEndian(frame.AsSpan(4), id);
-            payload.CopyTo(frame, 8);
             try
             {
-                lock (sendLock)
-                {
-                    int sent = 0;
-                    while (sent < frame.Length) sent += s.Send(frame, sent, frame.Length - sent, SocketFlags.None);
-                }
+                lock (sendLock) Frame.Write(s, id, payload ?? new byte[0]);
             }
             catch (Exception)
             {
@@ -106,17 +97,13 @@ namespace BlitzBit
 
         void ReceiveLoop(Socket s)
         {
-            byte[] header = new byte[8];
             try
             {
+                NetworkStream stream = new NetworkStream(s);
                 while (true)
                 {
-                    if (!ReadExactly(s, header)) break;
-                    int length = BinaryPrimitives.ReadInt32LittleEndian(header);
-                    int id = BinaryPrimitives.ReadInt32LittleEndian(header.AsSpan(4));
-                    if (length < 0) break;
-                    byte[] payload = new byte[length];
-                    if (!ReadExactly(s, payload)) break;
+                    int id;
+                    byte[] payload = Frame.Read(stream, out id);
                     packets.Enqueue(id, payload);
                 }
             }
@@ -124,18 +111,6 @@ namespace BlitzBit
             {
             }
             if (socket == s) connected = false;
-        }
-
-        static bool ReadExactly(Socket s, byte[] buffer)
-        {
-            int read = 0;
-            while (read < buffer.Length)
-            {
-                int n = s.Receive(buffer, read, buffer.Length - read, SocketFlags.None);
-                if (n <= 0) return false;
-                read += n;
-            }
-            return true;
         }
     }
 }

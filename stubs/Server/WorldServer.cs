@@ -123,16 +123,13 @@ namespace GameServer
 
         void ReceiveLoop(Connection c)
         {
-            byte[] header = new byte[8];
             try
             {
-                while (running && ReadExactly(c.socket, header))
+                NetworkStream stream = new NetworkStream(c.socket);
+                while (running)
                 {
-                    int length = BinaryPrimitives.ReadInt32LittleEndian(header);
-                    int id = BinaryPrimitives.ReadInt32LittleEndian(header.AsSpan(4));
-                    if (length < 0 || length > 64 * 1024 * 1024) break;
-                    byte[] payload = new byte[length];
-                    if (!ReadExactly(c.socket, payload)) break;
+                    int id;
+                    byte[] payload = Frame.Read(stream, out id);
                     lock (gate)
                     {
                         try
@@ -152,18 +149,6 @@ namespace GameServer
             }
             Close(c);
             lock (gate) Leave(c);
-        }
-
-        static bool ReadExactly(Socket s, byte[] buffer)
-        {
-            int read = 0;
-            while (read < buffer.Length)
-            {
-                int n = s.Receive(buffer, read, buffer.Length - read, SocketFlags.None);
-                if (n <= 0) return false;
-                read += n;
-            }
-            return true;
         }
 
         void UdpLoop()
@@ -224,14 +209,9 @@ namespace GameServer
 
         void Send(Connection c, int id, byte[] payload)
         {
-            byte[] frame = new byte[8 + payload.Length];
-            BinaryPrimitives.WriteInt32LittleEndian(frame, payload.Length);
-            BinaryPrimitives.WriteInt32LittleEndian(frame.AsSpan(4), id);
-            payload.CopyTo(frame, 8);
             try
             {
-                int sent = 0;
-                while (sent < frame.Length) sent += c.socket.Send(frame, sent, frame.Length - sent, SocketFlags.None);
+                Frame.Write(c.socket, id, payload);
             }
             catch (Exception)
             {
