@@ -34,12 +34,8 @@ public static class DriftureInterface
             BlitPacket p = new BlitPacket(e);
             int id = p.GetInt32();
             string controller = p.GetString();
-            if (!IsLocal(controller))
-            {
-                Drifture.Submanager.Drop(id);
-                return;
-            }
-            Drifture.Submanager.Take(id);
+            if (IsLocal(controller)) Drifture.Submanager.Take(id);
+            else Drifture.Submanager.Drop(id);
         });
 
         Network.tcpClient.AddPacket(Packet.EntityMetaRequest, e => {
