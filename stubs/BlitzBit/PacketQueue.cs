@@ -1,4 +1,4 @@
-// Replacement of the BlitzBit library: the handler table and received-packet queue shared by TcpClient and UdpClient.
+// Replacement of the BlitzBit library: the base of TcpClient and UdpClient, their connection state, handler table and received-packet queue.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -9,8 +9,15 @@ namespace BlitzBit
     /// One handler per id (a later AddPacket replaces it). The receive thread queues packets; the
     /// game thread runs their handlers in RunCallBacks. A packet with no handler is dropped.
     /// </summary>
-    internal class PacketQueue
+    public abstract class PacketQueue
     {
+        protected volatile bool connected;
+
+        public bool Connected
+        {
+            get { return connected; }
+        }
+
         readonly Dictionary<int, Action<byte[]>> handlers = new Dictionary<int, Action<byte[]>>();
         readonly ConcurrentQueue<KeyValuePair<int, byte[]>> queue = new ConcurrentQueue<KeyValuePair<int, byte[]>>();
 
@@ -19,12 +26,12 @@ namespace BlitzBit
             lock (handlers) handlers[id] = handler;
         }
 
-        public void Enqueue(int id, byte[] payload)
+        protected void Enqueue(int id, byte[] payload)
         {
             queue.Enqueue(new KeyValuePair<int, byte[]>(id, payload));
         }
 
-        public void Clear()
+        protected void Clear()
         {
             queue.Clear();
         }

@@ -7,18 +7,11 @@ using System.Threading;
 
 namespace BlitzBit
 {
-    public class TcpClient
+    public class TcpClient : PacketQueue
     {
-        readonly PacketQueue packets = new PacketQueue();
         readonly object sendLock = new object();
         Socket socket;
         Thread thread;
-        volatile bool connected;
-
-        public bool Connected
-        {
-            get { return connected; }
-        }
 
         /// <summary>Connects (IPv4 addresses first, 5 s timeout each) and starts the receive thread; false when it cannot connect.</summary>
         public bool Connect(string host, int port)
@@ -67,7 +60,7 @@ namespace BlitzBit
             }
             if (thread != null && thread != Thread.CurrentThread) thread.Join(1000);
             thread = null;
-            packets.Clear();
+            Clear();
         }
 
         /// <summary>Sends one frame; a no-op while not connected; a failed send ends the connection.</summary>
@@ -85,16 +78,6 @@ namespace BlitzBit
             }
         }
 
-        public void AddPacket(int id, Action<byte[]> handler)
-        {
-            packets.AddPacket(id, handler);
-        }
-
-        public void RunCallBacks()
-        {
-            packets.RunCallBacks();
-        }
-
         void ReceiveLoop(Socket s)
         {
             try
@@ -104,7 +87,7 @@ namespace BlitzBit
                 {
                     int id;
                     byte[] payload = Frame.Read(stream, out id);
-                    packets.Enqueue(id, payload);
+                    Enqueue(id, payload);
                 }
             }
             catch (Exception)

@@ -7,17 +7,10 @@ using System.Threading;
 
 namespace BlitzBit
 {
-    public class UdpClient
+    public class UdpClient : PacketQueue
     {
-        readonly PacketQueue packets = new PacketQueue();
         Socket socket;
         Thread thread;
-        volatile bool connected;
-
-        public bool Connected
-        {
-            get { return connected; }
-        }
 
         /// <summary>Binds a socket and connects it to the host (an IPv4 address first); false when the host cannot be resolved.</summary>
         public bool Connect(string host, int port)
@@ -50,7 +43,7 @@ namespace BlitzBit
             if (s != null) s.Dispose();
             if (thread != null && thread != Thread.CurrentThread) thread.Join(1000);
             thread = null;
-            packets.Clear();
+            Clear();
         }
 
         /// <summary>Sends one datagram; a no-op while not connected; never throws.</summary>
@@ -69,16 +62,6 @@ namespace BlitzBit
             catch (Exception)
             {
             }
-        }
-
-        public void AddPacket(int id, Action<byte[]> handler)
-        {
-            packets.AddPacket(id, handler);
-        }
-
-        public void RunCallBacks()
-        {
-            packets.RunCallBacks();
         }
 
         void ReceiveLoop(Socket s)
@@ -101,7 +84,7 @@ namespace BlitzBit
                     break;
                 }
                 if (n < 4) continue;
-                packets.Enqueue(BinaryPrimitives.ReadInt32LittleEndian(buffer), buffer.AsSpan(4, n - 4).ToArray());
+                Enqueue(BinaryPrimitives.ReadInt32LittleEndian(buffer), buffer.AsSpan(4, n - 4).ToArray());
             }
             if (socket == s) connected = false;
         }
