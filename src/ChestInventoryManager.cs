@@ -102,27 +102,30 @@ public class ChestInventoryManager : InventoryManager
         return true;
     }
 
-    /// <summary>
-    /// Moves item into the chest cells; what does not fit is dropped in front of the player.
-    /// </summary>
-    public static void ChestAdd(ItemBase item)
+    public static bool ChestIsFull(ItemBase item)
     {
-        Drop(Fill(chestSlots, item, false));
+        foreach (ChestInventorySlot slot in chestSlots)
+        {
+            if (slot.isEmpty || slot.CanMerge(item))
+                return false;
+        }
+        return true;
     }
 
     /// <summary>
-    /// Moves item into the mirrored inventory cells; what does not fit is dropped in front of the
-    /// player.
+    /// Moves item into the chest cells and returns what does not fit, or null.
     /// </summary>
-    public static void InventoryAdd(ItemBase item)
+    public static ItemBase ChestAdd(ItemBase item)
     {
-        Drop(Fill(standardSlots, item, false));
+        return Fill(chestSlots, item, false);
     }
 
-    private static void Drop(ItemBase item)
+    /// <summary>
+    /// Moves item into the mirrored inventory cells and returns what does not fit, or null.
+    /// </summary>
+    public static ItemBase InventoryAdd(ItemBase item)
     {
-        if (item != null)
-            EffectManager.SpawnFloatingItem(PlayerRef.head.position, item, PlayerRef.head.forward * 4f, 2f);
+        return Fill(standardSlots, item, false);
     }
 
     private static byte[] Pack(IReadOnlyList<InventorySlot> cells)

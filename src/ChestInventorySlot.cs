@@ -13,7 +13,8 @@ public class ChestInventorySlot : InventorySlot
             return (slot, leftClicked) =>
             {
                 // The transfer returns early if the slot is empty or either full check fails. On
-                // success the slot is cleared and redrawn before the normal click runs.
+                // success the slot keeps only what did not fit and is redrawn, and the normal
+                // click does not run, so that rest stays in the slot.
                 if (Input.GetKey(KeyCode.LeftShift))
                 {
                     if (slot.isEmpty)
@@ -25,10 +26,9 @@ public class ChestInventorySlot : InventorySlot
                    if(ChestInventoryManager.InventoryIsFull(slot.data))
                         return;
 
-                    ChestInventoryManager.InventoryAdd(slot.data);
-
-                    slot.data = null;
+                    slot.data = ChestInventoryManager.InventoryAdd(slot.data);
                     manager.Render();
+                    return;
                 }
 
                 manager.OnSlotClicked(this, leftClicked);

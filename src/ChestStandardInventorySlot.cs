@@ -16,8 +16,8 @@ public class ChestStandardInventorySlot : InventorySlot
             return (slot, leftClicked) =>
             {
                 // Returns early if the slot is empty or either full check fails. On success the
-                // slot is cleared and redrawn, and the normal click handling still runs
-                // afterwards.
+                // slot keeps only what did not fit and is redrawn, and the normal click does not
+                // run, so that rest stays in the slot.
                 if (Input.GetKey(KeyCode.LeftShift))
                 {
                     if (slot.isEmpty)
@@ -26,13 +26,12 @@ public class ChestStandardInventorySlot : InventorySlot
                     if (InventorySelector.instance.isFull)
                         return;
 
-                    if (ChestInventoryManager.InventoryIsFull(slot.data))
+                    if (ChestInventoryManager.ChestIsFull(slot.data))
                         return;
 
-                    ChestInventoryManager.ChestAdd(slot.data);
-
-                    slot.data = null;
+                    slot.data = ChestInventoryManager.ChestAdd(slot.data);
                     manager.Render();
+                    return;
                 }
 
                 manager.OnSlotClicked(this, leftClicked);

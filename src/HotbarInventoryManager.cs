@@ -101,47 +101,43 @@ public class HotbarInventoryManager : InventoryManager
 		}
 		if (Input.GetKeyDown(KeyCode.Alpha1))
 		{
-			// Number keys map in reverse: key 1 selects index 7, key 8 selects index 0, because
-			// the hotbar slots register in the opposite order to the lower row.
-			indexPointer = 7;
-			// Render is used here rather than RenderHighlight, so the highlight and tooltip are
-			// not moved by a number key.
-			Render();
+			indexPointer = 0;
+			RenderHighlight();
 		}
 		if (Input.GetKeyDown(KeyCode.Alpha2))
 		{
-			indexPointer = 6;
-			Render();
+			indexPointer = 1;
+			RenderHighlight();
 		}
 		if (Input.GetKeyDown(KeyCode.Alpha3))
 		{
-			indexPointer = 5;
-			Render();
+			indexPointer = 2;
+			RenderHighlight();
 		}
 		if (Input.GetKeyDown(KeyCode.Alpha4))
 		{
-			indexPointer = 4;
-			Render();
+			indexPointer = 3;
+			RenderHighlight();
 		}
 		if (Input.GetKeyDown(KeyCode.Alpha5))
 		{
-			indexPointer = 3;
-			Render();
+			indexPointer = 4;
+			RenderHighlight();
 		}
 		if (Input.GetKeyDown(KeyCode.Alpha6))
 		{
-			indexPointer = 2;
-			Render();
+			indexPointer = 5;
+			RenderHighlight();
 		}
 		if (Input.GetKeyDown(KeyCode.Alpha7))
 		{
-			indexPointer = 1;
-			Render();
+			indexPointer = 6;
+			RenderHighlight();
 		}
 		if (Input.GetKeyDown(KeyCode.Alpha8))
 		{
-			indexPointer = 0;
-			Render();
+			indexPointer = 7;
+			RenderHighlight();
 		}
 		if (Input.GetKeyDown(KeyCode.Q))
 		{
@@ -263,14 +259,14 @@ public class HotbarInventoryManager : InventoryManager
 
 	public void DamageItem(int amount)
 	{
-		if (slots[indexPointer].data != null && !slots[indexPointer].data.IsBlock)
+		if (slots[indexPointer].data != null && !slots[indexPointer].data.IsBlock && slots[indexPointer].data.durabOriginal > 0)
 		{
 			// Worked in int so wear greater than the remaining durability goes to zero or below
 			// and breaks the item, with no ushort wrap.
 			int remaining = slots[indexPointer].data.durabCurrent - amount;
 			if (remaining <= 0)
 			{
-				StandardLowerInventorySlot.instances[indexPointer].data = null;
+				ClearSelected();
 			}
 			else
 			{

@@ -100,4 +100,28 @@ public class FurnaceChestTests
             Assert.Equal(7, Slot("Chest 0").data.amount);
         }
     }
+
+    [Fact]
+    public void ShiftClickMovesOnlyWhatFitsIntoTheChest()
+    {
+        using (LocalServer server = new LocalServer())
+        {
+            server.Join();
+            World.EditBlockRemote(0, 70, 1, 7);
+            StandardInventoryManager.mainSlots[1].data = new BlockItem(15, 7);
+            Line("look 30 0");
+            Line("hold Mouse1");
+            Line("release Mouse1");
+            Scene.RunUntil(() => ChestInventoryManager.instance.rootObject.activeSelf);
+            foreach (ChestInventorySlot slot in ChestInventoryManager.chestSlots) slot.data = new BlockItem(4, 64);
+            Slot("Chest 23").data = new BlockItem(15, 60);
+            Line("hold LeftShift");
+            Line("click Chest 33");
+            Assert.Equal(64, Slot("Chest 23").data.amount);
+            Line("click Chest 33");
+            Line("release LeftShift");
+            Line("key E");
+            Assert.Equal(3, StandardInventoryManager.mainSlots[1].data.amount);
+        }
+    }
 }

@@ -79,14 +79,32 @@ public class HandTests : InWorld
     }
 
     [Fact]
-    public void HotbarKeysSelectACell()
+    public void HotbarKeysSelectACellAndTheHandAndTooltipFollow()
     {
-        ItemBase first = new BlockItem(15, 1), last = new BlockItem(4, 1);
-        Hold(first);
-        Hold(last, 7);
-        Line("key Alpha1");
-        Assert.Same(last, HotbarInventoryManager.instance.GetSelected());
-        Line("key RightBracket");
-        Assert.Same(first, HotbarInventoryManager.instance.GetSelected());
+        ItemBase planks = new BlockItem(15, 1), pickaxe = new Pickaxe_Stone();
+        Hold(planks);
+        Hold(pickaxe, 1);
+        Line("key Alpha2");
+        Assert.Same(pickaxe, HotbarInventoryManager.instance.GetSelected());
+        Assert.Equal(pickaxe.Name, HotbarTooltip.instance.text.text);
+        Assert.True(HotbarInventoryManager.instance.handDisplay.thingRenderer.gameObject.activeSelf);
+        Line("key LeftBracket");
+        Assert.Same(planks, HotbarInventoryManager.instance.GetSelected());
+    }
+
+    [Fact]
+    public void OnlyItemsWithDurabilityWearAndAWornToolLeavesTheHand()
+    {
+        ItemBase pickaxe = new Pickaxe_Stone();
+        pickaxe.durabCurrent = 1;
+        Hold(pickaxe);
+        Line("look 90 0");
+        Dig(0, 69, 0);
+        Assert.NotSame(pickaxe, HotbarInventoryManager.instance.GetSelected());
+        Assert.False(HotbarInventoryManager.instance.handDisplay.thingRenderer.gameObject.activeSelf);
+
+        Hold(new Torch().SetAmount(5));
+        Dig(0, 68, 0);
+        Assert.Equal(5, HotbarInventoryManager.instance.GetSelected().amount);
     }
 }
