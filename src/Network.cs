@@ -25,6 +25,8 @@ public static class Network
         World.SendEdit = (x, y, z, id) => SendBlock(Packet.BlockEdit, x, y, z, id);
         World.SendToggle = (x, y, z, id) => SendBlock(Packet.BlockToggle, x, y, z, id);
         World.Collect = (item) => StandardInventoryManager.instance.Add(item);
+        // A broken block sounds as it is mined, a placed one as it is touched, for everyone near.
+        World.Changed = (x, y, z, old, id) => Sound.Play(id == 0 ? BlockSoundIndex.BlockMineSound(old) : BlockSoundIndex.BlockInteractionSound(id), x, y, z);
     }
 
     public static void Start()

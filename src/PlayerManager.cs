@@ -47,6 +47,13 @@ public class NetworkedPlayer : MonoBehaviour
 
     public void SetPosition(Vector3 newPosition)
     {
+        // A position that arrives before the first Update sets the model up first, as Update does.
+        if(head == null)
+        {
+            renderCountCache = renderController.renderCount;
+            ConfigureHead();
+        }
+
         // An unchanged position skips the update, so the facing is not rebuilt from a stale
         // position.
         if(body.position == newPosition + offset)

@@ -53,6 +53,23 @@ public class HandTests : InWorld
     }
 
     [Fact]
+    public void PlacingAndBreakingABlockSoundThroughTheServer()
+    {
+        Scene.Logging(log =>
+        {
+            Hold(new BlockItem(15, 1));
+            Line("look 60 0");
+            Line("hold Mouse1");
+            Scene.RunUntil(() => World.data[0, 70, 1] == 15);
+            Line("release Mouse1");
+            Scene.RunUntil(() => log.ToString().Contains("Sound: wood"));
+            Line("look 90 0");
+            Dig(0, 69, 0);
+            Scene.RunUntil(() => log.ToString().Contains("Sound: mine_stone"));
+        });
+    }
+
+    [Fact]
     public void EditsTravelBetweenClientsThroughTheServer()
     {
         TcpClient other = server.Connect("Other");

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using BlitzBit;
 using UnityEngine;
 using Xunit;
@@ -38,19 +37,12 @@ public class MultiplayerTests : InWorld
         using (SecondPlayer second = new SecondPlayer(server, "Other"))
         {
             Scene.RunUntil(() => Other != null, 20);
-            StringWriter log = new StringWriter();
-            TextWriter console = Console.Out;
-            Console.SetOut(log);
-            try
+            Scene.Logging(log =>
             {
                 Sound.Play("bell", new Vector3(1, 70, 2));
                 second.WaitFor("Sound: bell at (1.00, 70.00, 2.00)");
                 Scene.RunUntil(() => log.ToString().Contains("Sound: bell at (1.00, 70.00, 2.00)"));
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
+            });
         }
     }
 
@@ -72,6 +64,26 @@ public class MultiplayerTests : InWorld
         hit.Append(3);
         other.Send(34, hit.ToArray());
         Scene.RunUntil(() => Subsistion.Health == 17);
+        other.Disconnect();
+    }
+
+    [Fact]
+    public void APositionThatComesWithTheJoinIsKeptAndAHitOnThatPlayerLands()
+    {
+        TcpClient other = server.Connect("Other");
+        string hit = null;
+        other.AddPacket(35, e => hit = new BlitPacket(e).GetString());
+        BlitPacket position = new BlitPacket();
+        position.Append("Other");
+        foreach (float value in new float[] { 0, 70, 2, 0, 180 }) position.Append(value);
+        other.Send(0, position.ToArray());
+        System.Threading.Thread.Sleep(300);
+        Scene.RunUntil(() => Other != null && Other.transform.position.z == 2);
+
+        Line("look 15 0");
+        Line("hold Mouse0");
+        Scene.RunUntil(() => { other.RunCallBacks(); return hit != null; });
+        Assert.Equal("Other", hit);
         other.Disconnect();
     }
 

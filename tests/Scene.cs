@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -51,6 +52,24 @@ public static class Scene
     public static InventorySlot Slot(string name)
     {
         return Array.Find(UnityEngine.Object.FindObjectsOfType<InventorySlot>(), slot => slot.gameObject.name == name);
+    }
+
+    /// <summary>
+    /// Runs the steps with what the game prints going to the log that they are handed.
+    /// </summary>
+    public static void Logging(Action<StringWriter> steps)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(log);
+        try
+        {
+            steps(log);
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
     }
 
     public static void Run(int frames)

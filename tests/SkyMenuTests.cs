@@ -90,21 +90,14 @@ public class SkyMenuTests
         using (LocalServer server = new LocalServer())
         {
             server.Join();
-            StringWriter log = new StringWriter();
-            TextWriter console = Console.Out;
-            Console.SetOut(log);
-            try
+            Scene.Logging(log =>
             {
                 Line("hold W");
                 Scene.RunFor(0.5f);
                 Line("release W");
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
+                Assert.Contains("Sound: step_stone", log.ToString());
+            });
             Assert.True(PlayerRef.transform.position.z > 2);
-            Assert.Contains("Sound: step_stone", log.ToString());
         }
     }
 

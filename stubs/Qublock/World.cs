@@ -24,7 +24,8 @@ namespace Qublock.Core
 
     /// <summary>
     /// The loaded chunks by position. The game's Network sets the hooks: SendEdit and SendToggle send
-    /// a local edit to the server, Collect takes what breaking a block gives.
+    /// a local edit to the server, Collect takes what breaking a block gives, Changed hears each
+    /// local edit with the old and the new id.
     /// </summary>
     public static class World
     {
@@ -34,6 +35,7 @@ namespace Qublock.Core
         public static Action<int, int, int, ushort> SendEdit;
         public static Action<int, int, int, ushort> SendToggle;
         public static Action<ItemBase> Collect;
+        public static Action<int, int, int, ushort, ushort> Changed;
 
         internal static Chunk ChunkAt(int x, int y, int z)
         {
@@ -106,6 +108,10 @@ namespace Qublock.Core
             {
                 SendEdit(x, y, z, id);
             }
+            if (Changed != null)
+            {
+                Changed(x, y, z, old, id);
+            }
             if (id == 0 && old != 0 && Collect != null)
             {
                 BlockData block = Argosy.Get(old);
@@ -122,10 +128,15 @@ namespace Qublock.Core
         /// </summary>
         public static void ToggleBlock(int x, int y, int z, ushort id)
         {
+            ushort old = data[x, y, z];
             SetBlock(x, y, z, id);
             if (SendToggle != null)
             {
                 SendToggle(x, y, z, id);
+            }
+            if (Changed != null)
+            {
+                Changed(x, y, z, old, id);
             }
         }
 
