@@ -3,7 +3,8 @@ using System.IO;
 
 /// <summary>
 /// Reads settings.cfg (lines key=value) from the working directory. A missing file or key, or a
-/// value that does not parse, gives the default, and the value has the default's type.
+/// value that does not parse or is too large for its type, gives the default, and the value has the
+/// default's type.
 /// </summary>
 public static class Settings
 {
@@ -18,7 +19,7 @@ public static class Settings
             {
                 return Convert.ChangeType(line.Substring(split + 1).Trim(), defaultValue.GetType(), System.Globalization.CultureInfo.InvariantCulture);
             }
-            catch (FormatException)
+            catch (Exception e) when (e is FormatException || e is OverflowException)
             {
                 return defaultValue;
             }

@@ -37,6 +37,19 @@ public class ChatTests : InWorld
     }
 
     [Fact]
+    public void TextLeftWithEscapeIsNotSentWithTheNextLine()
+    {
+        Line("key T");
+        Line("type abc");
+        Line("key Escape");
+        Line("key Escape");
+        Scene.RunFor(0.2f);
+        Say("second line");
+        Scene.RunUntil(() => Chat.chat.text.Contains("second line"));
+        Assert.Contains("Player: second line", Chat.chat.text);
+    }
+
+    [Fact]
     public void GiveAddsThingsAndBlocks()
     {
         Say("/give 67005 8");

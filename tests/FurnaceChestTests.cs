@@ -69,6 +69,46 @@ public class FurnaceChestTests
         }
     }
 
+    /// <summary>
+    /// Asks the server for the time, as the day clock does, and waits for the answer.
+    /// </summary>
+    static float ServerDay()
+    {
+        Epoch.Day = -1000;
+        Network.tcpClient.Send(Packet.TimeGet, new byte[] { 1 });
+        Scene.RunUntil(() => Epoch.Day > -900);
+        return Epoch.Day;
+    }
+
+    [Fact]
+    public void TheWorldsTimeAndALitFurnaceGoOnAfterARestart()
+    {
+        using (LocalServer server = new LocalServer())
+        {
+            server.Join();
+            World.EditBlock(0, 70, 1, 9);
+            StandardInventoryManager.mainSlots[0].data = new Coal().SetAmount(1);
+            StandardInventoryManager.mainSlots[1].data = new BlockItem(36, 1);
+            System.Threading.Thread.Sleep(2000);
+            float reached = ServerDay();
+            Line("look 30 0");
+            Line("hold Mouse1");
+            Line("release Mouse1");
+            Scene.RunUntil(() => FurnaceInventoryManager.instance.rootObject.activeSelf);
+            foreach (string cell in new[] { "32", "19", "33", "3" }) Line("click Furnace " + cell);
+            Line("key E");
+
+            server.Restart();
+            server.Join();
+            Assert.True(ServerDay() >= reached);
+            Line("look 30 0");
+            Line("hold Mouse1");
+            Line("release Mouse1");
+            Scene.RunUntil(() => !FurnaceInventoryManager.outputSlot.isEmpty);
+            Assert.Equal("Ingot_Iron", FurnaceInventoryManager.outputSlot.data.Name);
+        }
+    }
+
     [Fact]
     public void AChestKeepsItsStacksAndShiftClickMovesThem()
     {

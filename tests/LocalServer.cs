@@ -7,11 +7,22 @@ using System.IO;
 /// </summary>
 public sealed class LocalServer : IDisposable
 {
-    public readonly server::GameServer.WorldServer host;
+    public server::GameServer.WorldServer host;
     public readonly string folder = Path.Combine(Path.GetTempPath(), "world-" + Guid.NewGuid().ToString("N"));
 
     public LocalServer()
     {
+        host = new server::GameServer.WorldServer("127.0.0.1", 0, 0, folder);
+        host.Start();
+    }
+
+    /// <summary>
+    /// Stops the server and starts it again on the same world folder.
+    /// </summary>
+    public void Restart()
+    {
+        UnityEngine.PlayerLoop.Shutdown();
+        host.Dispose();
         host = new server::GameServer.WorldServer("127.0.0.1", 0, 0, folder);
         host.Start();
     }

@@ -52,6 +52,25 @@ public class SkyMenuTests
     }
 
     [Fact]
+    public void ASettingThatDoesNotConvertOrIsTooLargeGivesTheDefault()
+    {
+        File.WriteAllText("settings.cfg", "Render Distance=99999999999\nCamera FOV=wide\n");
+        try
+        {
+            using (LocalServer server = new LocalServer())
+            {
+                server.Join();
+                Assert.Equal(2, UnityEngine.Object.FindObjectOfType<CubicChunkLoader>().renderDistance);
+                Assert.Equal(70, Camera.main.fieldOfView);
+            }
+        }
+        finally
+        {
+            File.Delete("settings.cfg");
+        }
+    }
+
+    [Fact]
     public void ThePauseMenuSavesThePlayerAndCloses()
     {
         using (LocalServer server = new LocalServer())

@@ -43,6 +43,7 @@ namespace GameServer
         readonly Dictionary<int, Entity> entities = new Dictionary<int, Entity>();
         readonly Stopwatch clock = new Stopwatch();
         WorldStore store;
+        Timer timeSaver;
         Socket listener, udp;
         Thread acceptThread, udpThread;
         int nextEntityId = 1;
@@ -72,6 +73,8 @@ namespace GameServer
             udp.Bind(new IPEndPoint(address, requestedUdpPort));
             UdpPort = ((IPEndPoint)udp.LocalEndPoint).Port;
             clock.Start();
+            // The world's time goes on from where it was saved, and is saved every second.
+            timeSaver = new Timer(_ => { lock (gate) if (running) store.SaveTime(Seconds()); }, null, 1000, 1000);
             running = true;
             acceptThread = new Thread(AcceptLoop) { IsBackground = true, Name = "Server accept" };
             acceptThread.Start();
@@ -84,6 +87,8 @@ namespace GameServer
         {
             if (!running) return;
             running = false;
+            timeSaver.Dispose();
+            lock (gate) store.SaveTime(Seconds());
             listener.Dispose();
             udp.Dispose();
             List<Connection> open;
@@ -97,6 +102,11 @@ namespace GameServer
         public void Dispose()
         {
             Stop();
+        }
+
+        double Seconds()
+        {
+            return store.SavedSeconds + clock.Elapsed.TotalSeconds;
         }
 
         void AcceptLoop()
@@ -316,7 +326,7 @@ namespace GameServer
                     break;
                 case Packet.TimeGet:
                 {
-                    double seconds = clock.Elapsed.TotalSeconds;
+                    double seconds = Seconds();
                     int dayCount = (int)(seconds / 1440);
                     BlitPacket reply = new BlitPacket();
                     reply.Append((float)(seconds - dayCount * 1440.0));

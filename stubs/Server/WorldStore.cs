@@ -10,7 +10,8 @@ namespace GameServer
     /// <summary>
     /// Files: edits.dat (appended records int x, int y, int z, ushort id; the last one of a cell
     /// wins), and blockdata.dat, metadata.dat, players.dat (int count, then string key, byte[]
-    /// value each; rewritten when they change). Not thread-safe: the server locks around it.
+    /// value each; rewritten when they change), time.dat (float Day, int DayCount). Not
+    /// thread-safe: the server locks around it.
     /// </summary>
     public class WorldStore
     {
@@ -36,6 +37,13 @@ namespace GameServer
                 catch (EndOfStreamException)
                 {
                 }
+            }
+            string timeFile = Path.Combine(folder, "time.dat");
+            if (File.Exists(timeFile))
+            {
+                BufferBuilder b = new BufferBuilder(File.ReadAllBytes(timeFile));
+                float day = b.GetSingle();
+                SavedSeconds = b.GetInt32() * 1440.0 + day;
             }
             blockData = LoadTable("blockdata.dat");
             metaData = LoadTable("metadata.dat");
@@ -97,6 +105,18 @@ namespace GameServer
             chunkEdits[(x & 31) + ChunkSize * ((y & 31) + ChunkSize * (z & 31))] = id;
         }
 
+        /// <summary>The world's time that the last run saved, in seconds: DayCount * 1440 + Day.</summary>
+        public readonly double SavedSeconds;
+
+        public void SaveTime(double seconds)
+        {
+            int dayCount = (int)(seconds / 1440);
+            BufferBuilder b = new BufferBuilder();
+            b.Append((float)(seconds - dayCount * 1440.0));
+            b.Append(dayCount);
+            Write("time.dat", b);
+        }
+
         public byte[] GetBlockData(string kind, int x, int y, int z)
         {
             return Get(blockData, kind + " " + x + " " + y + " " + z);
@@ -127,6 +147,11 @@ namespace GameServer
                 b.Append(e.Key);
                 b.Append(e.Value);
             }
+            Write(file, b);
+        }
+
+        void Write(string file, BufferBuilder b)
+        {
             string path = Path.Combine(folder, file);
             File.WriteAllBytes(path + ".tmp", b.ToArray());
             File.Move(path + ".tmp", path, true);

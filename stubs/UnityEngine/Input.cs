@@ -149,7 +149,7 @@ namespace UnityEngine
             }
         }
 
-        // A field whose edit Return ended; the event system tells it after the frame's Updates.
+        // A field whose edit Return or Escape ended; the event system tells it after the frame's Updates.
         static InputField endedEdit;
 
         internal static void EndEdit()
@@ -226,7 +226,10 @@ namespace UnityEngine
             taps.Add(key);
             InputField field = Focused;
             focused = null;
-            if (key == KeyCode.Return && field != null)
+            // Escape cancels the edit: the text goes back to what it was when the edit began.
+            if (key == KeyCode.Escape && field != null)
+                field.text = field.original;
+            if ((key == KeyCode.Return || key == KeyCode.Escape) && field != null)
                 endedEdit = field;
             else
                 focused = field;

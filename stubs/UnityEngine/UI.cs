@@ -233,8 +233,13 @@ namespace UnityEngine.UI
 
         public bool isFocused { get { return InputDevice.Focused == this; } }
 
+        // The text when the edit began, which Escape puts back.
+        internal string original = "";
+
         public void ActivateInputField()
         {
+            if (InputDevice.Focused != this)
+                original = current;
             InputDevice.focused = this;
         }
 
