@@ -94,22 +94,12 @@ public class ChestInventoryManager : InventoryManager
 
     public static bool InventoryIsFull(ItemBase item)
     {
-        foreach (ChestStandardInventorySlot slot in standardSlots)
-        {
-            if (slot.isEmpty || slot.CanMerge(item))
-                return false;
-        }
-        return true;
+        return IsFull(standardSlots, item);
     }
 
     public static bool ChestIsFull(ItemBase item)
     {
-        foreach (ChestInventorySlot slot in chestSlots)
-        {
-            if (slot.isEmpty || slot.CanMerge(item))
-                return false;
-        }
-        return true;
+        return IsFull(chestSlots, item);
     }
 
     /// <summary>

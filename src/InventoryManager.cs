@@ -199,7 +199,15 @@ public class InventoryManager : MonoBehaviour
 
     public virtual bool IsFull(ItemBase item)
     {
-        foreach (InventorySlot slot in slots)
+        return IsFull(slots, item);
+    }
+
+    /// <summary>
+    /// True when no cell is empty and none can take more of item.
+    /// </summary>
+    protected static bool IsFull(IReadOnlyList<InventorySlot> cells, ItemBase item)
+    {
+        foreach (InventorySlot slot in cells)
         {
             if (slot.isEmpty || slot.CanMerge(item))
                 return false;
