@@ -326,10 +326,8 @@ namespace GameServer
                     break;
                 case Packet.TimeGet:
                 {
-                    double seconds = Seconds();
-                    int dayCount = (int)(seconds / 1440);
                     BlitPacket reply = new BlitPacket();
-                    reply.Append((float)(seconds - dayCount * 1440.0));
+                    reply.Append(WorldStore.Day(Seconds(), out int dayCount));
                     reply.Append(dayCount);
                     Send(c, Packet.TimeSet, reply.ToArray());
                     break;

@@ -108,11 +108,17 @@ namespace GameServer
         /// <summary>The world's time that the last run saved, in seconds: DayCount * 1440 + Day.</summary>
         public readonly double SavedSeconds;
 
+        /// <summary>Splits a time in seconds into Day (below 1440) and DayCount, as it is sent and saved.</summary>
+        public static float Day(double seconds, out int dayCount)
+        {
+            dayCount = (int)(seconds / 1440);
+            return (float)(seconds - dayCount * 1440.0);
+        }
+
         public void SaveTime(double seconds)
         {
-            int dayCount = (int)(seconds / 1440);
             BufferBuilder b = new BufferBuilder();
-            b.Append((float)(seconds - dayCount * 1440.0));
+            b.Append(Day(seconds, out int dayCount));
             b.Append(dayCount);
             Write("time.dat", b);
         }
