@@ -50,9 +50,7 @@ public class FurnaceChestTests
             server.Join();
             World.EditBlockRemote(0, 70, 1, 9);
             StandardInventoryManager.mainSlots[0].data = new Coal().SetAmount(5);
-            Line("look 30 0");
-            Line("hold Mouse1");
-            Line("release Mouse1");
+            UseBlockAhead();
             Scene.RunUntil(() => FurnaceInventoryManager.instance.rootObject.activeSelf);
             Line("click Furnace 32");
             Line("click Furnace 19");
@@ -67,6 +65,16 @@ public class FurnaceChestTests
             Assert.Equal(written, FurnaceManager.instance.GetData());
             Assert.Equal(5, FurnaceInventoryManager.fuelSlot.data.amount);
         }
+    }
+
+    /// <summary>
+    /// Right-clicks the block ahead and below, at (0, 70, 1) from the spawn point.
+    /// </summary>
+    static void UseBlockAhead()
+    {
+        Line("look 30 0");
+        Line("hold Mouse1");
+        Line("release Mouse1");
     }
 
     /// <summary>
@@ -91,9 +99,7 @@ public class FurnaceChestTests
             StandardInventoryManager.mainSlots[1].data = new BlockItem(36, 1);
             System.Threading.Thread.Sleep(2000);
             float reached = ServerDay();
-            Line("look 30 0");
-            Line("hold Mouse1");
-            Line("release Mouse1");
+            UseBlockAhead();
             Scene.RunUntil(() => FurnaceInventoryManager.instance.rootObject.activeSelf);
             foreach (string cell in new[] { "32", "19", "33", "3" }) Line("click Furnace " + cell);
             Line("key E");
@@ -101,9 +107,7 @@ public class FurnaceChestTests
             server.Restart();
             server.Join();
             Assert.True(ServerDay() >= reached);
-            Line("look 30 0");
-            Line("hold Mouse1");
-            Line("release Mouse1");
+            UseBlockAhead();
             Scene.RunUntil(() => !FurnaceInventoryManager.outputSlot.isEmpty);
             Assert.Equal("Ingot_Iron", FurnaceInventoryManager.outputSlot.data.Name);
         }
@@ -118,9 +122,7 @@ public class FurnaceChestTests
             World.EditBlockRemote(0, 70, 1, 7);
             StandardInventoryManager.mainSlots[0].data = new BlockItem(4, 20);
             StandardInventoryManager.mainSlots[1].data = new BlockItem(15, 7);
-            Line("look 30 0");
-            Line("hold Mouse1");
-            Line("release Mouse1");
+            UseBlockAhead();
             Scene.RunUntil(() => ChestInventoryManager.instance.rootObject.activeSelf);
             Line("click Chest 32");
             Line("click Chest 5");
@@ -149,9 +151,7 @@ public class FurnaceChestTests
             server.Join();
             World.EditBlockRemote(0, 70, 1, 7);
             StandardInventoryManager.mainSlots[1].data = new BlockItem(15, 7);
-            Line("look 30 0");
-            Line("hold Mouse1");
-            Line("release Mouse1");
+            UseBlockAhead();
             Scene.RunUntil(() => ChestInventoryManager.instance.rootObject.activeSelf);
             foreach (ChestInventorySlot slot in ChestInventoryManager.chestSlots) slot.data = new BlockItem(4, 64);
             Slot("Chest 23").data = new BlockItem(15, 60);

@@ -11,6 +11,17 @@ public class MultiplayerTests : InWorld
         get { return UnityEngine.Object.FindObjectOfType<NetworkedPlayer>(); }
     }
 
+    /// <summary>
+    /// The position packet of the player Other at (0, 70, z), facing the spawn point.
+    /// </summary>
+    static byte[] OtherStandsAt(float z)
+    {
+        BlitPacket position = new BlitPacket();
+        position.Append("Other");
+        foreach (float value in new float[] { 0, 70, z, 0, 180 }) position.Append(value);
+        return position.ToArray();
+    }
+
     [Fact]
     public void PlayersSeeEachOtherJoinMoveAndLeave()
     {
@@ -52,10 +63,7 @@ public class MultiplayerTests : InWorld
         TcpClient other = server.Connect("Other");
         Scene.RunUntil(() => Other != null);
         Scene.Run(2);
-        BlitPacket position = new BlitPacket();
-        position.Append("Other");
-        foreach (float value in new float[] { 0, 70, 3, 0, 180 }) position.Append(value);
-        other.Send(0, position.ToArray());
+        other.Send(0, OtherStandsAt(3));
         Scene.RunUntil(() => Other != null && Other.transform.position.z == 3);
 
         BlitPacket hit = new BlitPacket();
@@ -73,10 +81,7 @@ public class MultiplayerTests : InWorld
         TcpClient other = server.Connect("Other");
         string hit = null;
         other.AddPacket(35, e => hit = new BlitPacket(e).GetString());
-        BlitPacket position = new BlitPacket();
-        position.Append("Other");
-        foreach (float value in new float[] { 0, 70, 2, 0, 180 }) position.Append(value);
-        other.Send(0, position.ToArray());
+        other.Send(0, OtherStandsAt(2));
         System.Threading.Thread.Sleep(300);
         Scene.RunUntil(() => Other != null && Other.transform.position.z == 2);
 
