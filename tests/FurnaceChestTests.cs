@@ -103,6 +103,8 @@ public class FurnaceChestTests
             Scene.RunUntil(() => FurnaceInventoryManager.instance.rootObject.activeSelf);
             foreach (string cell in new[] { "32", "19", "33", "3" }) Line("click Furnace " + cell);
             Line("key E");
+            // The server answers in order, so the furnace's data has reached it before the restart.
+            ServerDay();
 
             server.Restart();
             server.Join();
