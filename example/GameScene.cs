@@ -237,6 +237,7 @@ public static class GameScene
     {
         Drifture.EntityManager.RegisterPrefab(0, Creature<CowEntity>("Cow", 0));
         Drifture.EntityManager.RegisterPrefab(2, Creature<PigEntity>("Pig", 0));
+        Drifture.EntityManager.RegisterPrefab(3, Creature<ChickenEntity>("Chicken", 0));
         Drifture.EntityManager.RegisterPrefab(4, Creature<ZombieEntity>("Zombie", 2));
         Drifture.EntityManager.RegisterPrefab(5, Creature<HellZombieEntity>("Hell Zombie", 3));
 

@@ -207,11 +207,15 @@ public class PigEntity : EntityBehaviour {
             // The bound is rolled again on every pass, so the number of drops is not a uniform 1
             // to 3.
             for (int i = 0; i < Random.Range(1, 4); i++) {
-                EffectManager.SpawnFloatingItem(transform.position, new Pork_Raw(), new Vector3(0, 4, 0), 0f);
+                EffectManager.SpawnFloatingItem(transform.position, Drop(), new Vector3(0, 4, 0), 0f);
             }
 
             Particle.Play("ascend", transform.position);
         }
+    }
+
+    protected virtual ItemBase Drop() {
+        return new Pork_Raw();
     }
 
     public override void OnAttackShow(int damage, object sender) {

@@ -41,6 +41,18 @@ public class CreatureTests : InWorld
     }
 
     [Fact]
+    public void AChickenMarkerSpawnsAChickenThatDropsRawChicken()
+    {
+        World.EditBlockRemote(0, 70, 3, 31);
+        ChickenEntity chicken = null;
+        Scene.RunUntil(() => (chicken = UnityEngine.Object.FindObjectsOfType<ChickenEntity>().FirstOrDefault(c => (c.transform.position - new Vector3(0, 70, 3)).magnitude < 3.5f)) != null);
+        Assert.Equal(0, World.data[0, 70, 3]);
+        DriftureManager.AttackEntity.Invoke(chicken.entityId, 10, Config.Runtime.Values.Username);
+        Scene.RunUntil(() => Drifture.EntityManager.Get(chicken.entityId) == null && Drops().Length > 0);
+        Assert.All(Drops(), drop => Assert.Equal(32, ItemOf(drop).Id));
+    }
+
+    [Fact]
     public void AZombieBesideThePlayerHitsAndPushes()
     {
         SetTime(900);
