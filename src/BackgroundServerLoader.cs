@@ -39,7 +39,7 @@ public class BackgroundServerLoader : MonoBehaviour
         {
             fullPath = finalPath + execName_Linux;
 
-            Process chmod = new Process()
+            using Process chmod = new Process()
             {
                 StartInfo =
                 {
@@ -83,7 +83,7 @@ public class BackgroundServerLoader : MonoBehaviour
         proess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
         proess.Start();
 
-        while (!File.Exists("init")) Thread.Sleep(16);
+        while (!File.Exists("init") && !proess.HasExited) Thread.Sleep(16);
         currentProcess = proess;
         running = true;
     }

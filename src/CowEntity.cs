@@ -209,9 +209,8 @@ public class CowEntity : EntityBehaviour {
         if (HP <= 0) {
             DriftureManager.DeleteEntity.Invoke(entityId);
 
-            // Random.Range is evaluated again on every pass, so the drop count is not a fixed 1 to
-            // 3; each pass stops with a chance that grows as i rises.
-            for (int i = 0; i < Random.Range(1, 4); i++) {
+            // The number of drops is rolled once, 1 to 3.
+            for (int i = 0, count = Random.Range(1, 4); i < count; i++) {
                 EffectManager.SpawnFloatingItem(transform.position, new Beef_Raw(), new Vector3(0, 4, 0), 0f);
             }
 

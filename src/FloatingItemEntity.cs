@@ -42,6 +42,7 @@ public class FloatingItemEntity : EntityBehaviour {
             FindObjectOfType<StandardInventoryManager>(true).AddInverse(data);
             DriftureManager.DeleteEntity.Invoke(entityId);
             collected = true;
+            return;
         }
 
         // Lava is checked once per second, not every tick.

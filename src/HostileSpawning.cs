@@ -23,6 +23,7 @@ public class HostileSpawning : MonoBehaviour
     float timer = 12.8f;
 
     Queue<GridPos> bfsQueue = new Queue<GridPos>();
+    HashSet<GridPos> visited = new HashSet<GridPos>();
 
     void Update()
     {
@@ -44,16 +45,17 @@ public class HostileSpawning : MonoBehaviour
     void PerformScan()
     {
         bfsQueue.Clear();
+        visited.Clear();
         // The search starts at a random cell -48 to 47 blocks from the player on X and Z and -16
         // to 15 on Y, in world data coordinates.
-        bfsQueue.Enqueue(new GridPos(
+        Enqueue(new GridPos(
             (int)PlayerRef.transform.position.x - FloatingOrigin.Origin.worldX + UnityEngine.Random.Range(-48, 48),
             (int)PlayerRef.transform.position.y - FloatingOrigin.Origin.worldY + UnityEngine.Random.Range(-16, 16),
             (int)PlayerRef.transform.position.z - FloatingOrigin.Origin.worldZ + UnityEngine.Random.Range(-48, 48)
             ));
 
-        // Each scan visits exactly 420 cells in queue order. Each visit adds six neighbours, so
-        // the queue keeps growing.
+        // Each scan visits 420 cells in queue order. Each visit queues the neighbours that this
+        // scan has not queued yet, so the search spreads outward.
         for (int i = 0; i < cycleMax; i++)
         {
             Check(bfsQueue.Dequeue());
@@ -69,13 +71,22 @@ public class HostileSpawning : MonoBehaviour
                 CheckSpawn(pos);
         }
 
-        bfsQueue.Enqueue(new GridPos(pos.x + 1, pos.y, pos.z));
-        bfsQueue.Enqueue(new GridPos(pos.x - 1, pos.y, pos.z));
-        bfsQueue.Enqueue(new GridPos(pos.x, pos.y + 1, pos.z));
-        bfsQueue.Enqueue(new GridPos(pos.x, pos.y - 1, pos.z));
-        bfsQueue.Enqueue(new GridPos(pos.x, pos.y, pos.z + 1));
-        bfsQueue.Enqueue(new GridPos(pos.x, pos.y, pos.z - 1));
+        Enqueue(new GridPos(pos.x + 1, pos.y, pos.z));
+        Enqueue(new GridPos(pos.x - 1, pos.y, pos.z));
+        Enqueue(new GridPos(pos.x, pos.y + 1, pos.z));
+        Enqueue(new GridPos(pos.x, pos.y - 1, pos.z));
+        Enqueue(new GridPos(pos.x, pos.y, pos.z + 1));
+        Enqueue(new GridPos(pos.x, pos.y, pos.z - 1));
     }
+    /// <summary>
+    /// Queues a cell only once a scan, so no cell is checked twice.
+    /// </summary>
+    void Enqueue(GridPos pos)
+    {
+        if (visited.Add(pos))
+            bfsQueue.Enqueue(pos);
+    }
+
     void CheckSpawn(GridPos pos)
     {
 
@@ -88,7 +99,7 @@ public class HostileSpawning : MonoBehaviour
         
         // A candidate has a 1 in 24 chance of spawning a small group one block above it.
         if (UnityEngine.Random.Range(0, 24) == 0)
-            for(int i = 0; i < UnityEngine.Random.Range(1,4); i++)
+            for(int i = 0, count = UnityEngine.Random.Range(1,4); i < count; i++)
                 DriftureManager.CreateEntity.Invoke(4, new Vector3(pos.x, pos.y + 1, pos.z), new byte[0]);
     }
     }

@@ -16,11 +16,11 @@ public class BlockRenderer : MonoBehaviour
     void EnsureInit()
     {
         // Setup is skipped when the renderer already reports the shared material.
-        if (mRenderer.material == material)
+        if (mRenderer.sharedMaterial == material)
             return;
         mesh = new Mesh();
         GetComponent<MeshFilter>().mesh = mesh;
-        mRenderer.material = material;
+        mRenderer.sharedMaterial = material;
     }
 
     public void Render(ushort id)

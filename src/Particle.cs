@@ -5,16 +5,16 @@ using BlitzBit;
 public static class Particle
 {
     /// <summary>
-    /// Integer coordinates are sent as they are, with no floating-origin conversion, unlike the
-    /// Vector3 overload.
+    /// Integer coordinates are sent as floats, as receivers read them, with no floating-origin
+    /// conversion, unlike the Vector3 overload.
     /// </summary>
     public static void Play(string name, int x, int y, int z)
     {
         BlitPacket packet = new BlitPacket();
         packet.Append(name);
-        packet.Append(x);
-        packet.Append(y);
-        packet.Append(z);
+        packet.Append((float)x);
+        packet.Append((float)y);
+        packet.Append((float)z);
         Network.tcpClient.Send(0x24, packet.ToArray());
     }
 

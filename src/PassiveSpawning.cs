@@ -19,6 +19,7 @@ public class PassiveSpawning : MonoBehaviour
     float timer = 12.8f;
 
     Queue<GridPos> bfsQueue = new Queue<GridPos>();
+    HashSet<GridPos> visited = new HashSet<GridPos>();
 
     void Update()
     {
@@ -41,14 +42,16 @@ public class PassiveSpawning : MonoBehaviour
     void PerformScan()
     {
         bfsQueue.Clear();
+        visited.Clear();
         // The start cell lies -64 to 63 blocks from the player on X and Z and -16 to 15 on Y.
-        bfsQueue.Enqueue(new GridPos(
+        Enqueue(new GridPos(
             (int)PlayerRef.transform.position.x - FloatingOrigin.Origin.worldX + UnityEngine.Random.Range(-64, 64),
             (int)PlayerRef.transform.position.y - FloatingOrigin.Origin.worldY + UnityEngine.Random.Range(-16, 16),
             (int)PlayerRef.transform.position.z - FloatingOrigin.Origin.worldZ + UnityEngine.Random.Range(-64, 64)
             ));
 
-        for (int i = 0; i < cycleMax; i++)
+        // The scan ends early when the queue runs empty, as it does at once from a start below 48.
+        for (int i = 0; i < cycleMax && bfsQueue.Count > 0; i++)
         {
             Check(bfsQueue.Dequeue());
         }
@@ -69,18 +72,27 @@ public class PassiveSpawning : MonoBehaviour
                 CheckSpawn(pos);
         }
 
-        bfsQueue.Enqueue(new GridPos(pos.x + 1, pos.y, pos.z));
-        bfsQueue.Enqueue(new GridPos(pos.x - 1, pos.y, pos.z));
-        bfsQueue.Enqueue(new GridPos(pos.x, pos.y + 1, pos.z));
-        bfsQueue.Enqueue(new GridPos(pos.x, pos.y - 1, pos.z));
-        bfsQueue.Enqueue(new GridPos(pos.x, pos.y, pos.z + 1));
-        bfsQueue.Enqueue(new GridPos(pos.x, pos.y, pos.z - 1));
+        Enqueue(new GridPos(pos.x + 1, pos.y, pos.z));
+        Enqueue(new GridPos(pos.x - 1, pos.y, pos.z));
+        Enqueue(new GridPos(pos.x, pos.y + 1, pos.z));
+        Enqueue(new GridPos(pos.x, pos.y - 1, pos.z));
+        Enqueue(new GridPos(pos.x, pos.y, pos.z + 1));
+        Enqueue(new GridPos(pos.x, pos.y, pos.z - 1));
     }
+    /// <summary>
+    /// Queues a cell only once a scan, so no cell is checked twice.
+    /// </summary>
+    void Enqueue(GridPos pos)
+    {
+        if (visited.Add(pos))
+            bfsQueue.Enqueue(pos);
+    }
+
     void CheckSpawn(GridPos pos)
     {
         // A candidate has a 1 in 32 chance of spawning a group one block above it.
         if(UnityEngine.Random.Range(0, 32) == 0)
-            for(int i = 0; i < UnityEngine.Random.Range(1,6); i++)
+            for(int i = 0, count = UnityEngine.Random.Range(1,6); i < count; i++)
                 DriftureManager.CreateEntity.Invoke(RandomId(), new Vector3(pos.x, pos.y + 1, pos.z), new byte[0]);
     }
 

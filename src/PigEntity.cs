@@ -204,9 +204,8 @@ public class PigEntity : EntityBehaviour {
         if (HP <= 0) {
             DriftureManager.DeleteEntity.Invoke(entityId);
 
-            // The bound is rolled again on every pass, so the number of drops is not a uniform 1
-            // to 3.
-            for (int i = 0; i < Random.Range(1, 4); i++) {
+            // The number of drops is rolled once, 1 to 3.
+            for (int i = 0, count = Random.Range(1, 4); i < count; i++) {
                 EffectManager.SpawnFloatingItem(transform.position, Drop(), new Vector3(0, 4, 0), 0f);
             }
 

@@ -62,7 +62,7 @@ public class NetworkedPlayer : MonoBehaviour
         oldPosCache = body.position;
 
         body.position = newPosition + offset;
-        head.position = body.position + headOffset;
+        if(head != null) head.position = body.position + headOffset;
 
         // The model looks at its previous position and then turns 180 degrees, which makes it face
         // the direction of travel.
@@ -70,6 +70,8 @@ public class NetworkedPlayer : MonoBehaviour
         transform.Rotate(Vector3.up * 180f);
         body.eulerAngles = new Vector3(0, body.eulerAngles.y, 0);
 
+        // A model without a head turns only toward its travel.
+        if(head == null) return;
         Quaternion w = Quaternion.Euler(0, head.eulerAngles.y, 0);
 
         // At most 64 lerp steps bring the body within 48 degrees of the head's yaw, so the loop
@@ -88,6 +90,7 @@ public class NetworkedPlayer : MonoBehaviour
 
     public void SetRotation(float x, float y)
     {
+        if(head == null) return;
         head.rotation = Quaternion.Euler(new Vector3(x, y, 0));
     }
 
@@ -140,6 +143,8 @@ public class NetworkedPlayer : MonoBehaviour
             username = Config.Runtime.Values.HideUI ? "" : usernameCache;
         }
 
+        // A model without a head leaves the body as it is.
+        if(head == null) return;
         Quaternion w = Quaternion.Euler(0, head.eulerAngles.y, 0);
 
         // Outside a 32-degree dead zone, the body turns toward the head at a rate scaled by frame

@@ -38,8 +38,8 @@ public class SpawnEventHandler : MonoBehaviour
 
         World.ToggleBlock((int)pos.x, (int)pos.y, (int)pos.z, 0);
 
-        // The int overload of Random.Range excludes MaxAmount.
-        for(int i = 0; i < UnityEngine.Random.Range(MinAmount, MaxAmount); i++)
+        // The amount is rolled once; the int overload of Random.Range excludes MaxAmount.
+        for(int i = 0, amount = UnityEngine.Random.Range(MinAmount, MaxAmount); i < amount; i++)
         {
             DriftureManager.CreateEntity.Invoke(MobId, FloatingOrigin.Origin.UnityToOffset(transform.position + new Vector3(UnityEngine.Random.Range(-SpawnRange, SpawnRange), UnityEngine.Random.Range(-SpawnRange, SpawnRange), UnityEngine.Random.Range(-SpawnRange, SpawnRange))), new byte[0]);
         }

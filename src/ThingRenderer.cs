@@ -13,6 +13,8 @@ public class ThingRenderer : MonoBehaviour
 
     public Light lightComponent;
 
+    Mesh mesh;
+
     public void LightCallback()
     {
         if(lightComponent != null)
@@ -32,7 +34,7 @@ public class ThingRenderer : MonoBehaviour
 
         Texture2D texture = renderData.GetTexture();
 
-        Mesh mesh = new Mesh();
+        if (mesh == null) mesh = new Mesh();
         MeshData meshData = new MeshData();
 
         // A 16x16 texture yields up to 256 cubes, each with 24 vertices and 36 triangle indices.
@@ -44,8 +46,7 @@ public class ThingRenderer : MonoBehaviour
             }
         }
 
-        // The mesh is always new, so the previous mesh assigned to the filter is replaced rather
-        // than reused.
+        // The mesh is made once and reused, so the previous item's geometry is cleared first.
         mesh.Clear();
 
         mesh.vertices = meshData.vertices.ToArray();

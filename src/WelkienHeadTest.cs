@@ -54,6 +54,8 @@ public class WelkienHeadTest : MonoBehaviour
         {
             if (!disableCached)
                 axisObject.eulerAngles = new Vector3(90, 0, 0);
+            // No angle matches -1, so the sky is redrawn once the flag is off again.
+            angleCache = -1;
             return;
         }
         // Rotation away from identity, scaled to 0..1 (180° gives 1).

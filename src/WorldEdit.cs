@@ -3,8 +3,8 @@ using Qublock.Core;
 using Qublock.Core.Interaction;
 
 /// <summary>
-/// Any return inside Update ends the frame's work, so the timers and right-click handling run only
-/// on frames that fall through.
+/// The attack timer runs down at the start of every frame. Any return inside Update ends the
+/// frame's work, so the right-click delay and handling run only on frames that fall through.
 /// </summary>
 public class WorldEdit : MonoBehaviour {
     
@@ -26,6 +26,7 @@ public class WorldEdit : MonoBehaviour {
     bool rightClickCap = false;
 
     void Update() {
+        attackTimer -= Time.deltaTime;
         // A dig in progress is cancelled on release, when the ray hits a cell other than digPlace,
         // or when the ray hits nothing.
         if (digTimer > 0) {
@@ -134,7 +135,6 @@ public class WorldEdit : MonoBehaviour {
                 canBreakCache = DigValues.ToolCanCollect(HotbarInventoryManager.instance.GetSelected(), hitBlock.hit.id);
             }
         }
-        attackTimer -= Time.deltaTime;
         if (LeftRelease()) {
             entityBlockHitCache = null;
             entityObjectHitCache = null;

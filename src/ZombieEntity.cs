@@ -228,9 +228,8 @@ public class ZombieEntity : EntityBehaviour {
             // Once any sun damage has landed, the flag stays set, so a later death from other
             // damage still drops no flesh.
             if (!sunlightDamageFlag) {
-                // The bound 0 to 2 is rolled again on every pass, so there may be no drops at all,
-                // and more than one is uncommon.
-                for (int i = 0; i < Random.Range(0, 3); i++) {
+                // The number of drops is rolled once, 0 to 2, so there may be no drops at all.
+                for (int i = 0, count = Random.Range(0, 3); i < count; i++) {
                     EffectManager.SpawnFloatingItem(transform.position, new RottingFlesh(), new Vector3(0, 4, 0), 0f);
                 }
             }

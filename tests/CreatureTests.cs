@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using Qublock.Core;
 using UnityEngine;
@@ -76,6 +77,27 @@ public class CreatureTests : InWorld
         Scene.RunUntil(() => Drifture.EntityManager.Get(id) == null);
         Scene.RunFor(0.5f);
         Assert.Empty(Drops());
+    }
+
+    [Fact]
+    public void ByDayASpawningScanFromLowInTheWorldEndsWithoutAnError()
+    {
+        SetTime(300);
+        // A hollow far down, where the player is not smothered.
+        for (int y = 29; y < 32; y++) World.EditBlock(0, y, 0, 0);
+        PlayerRef.transform.position = new Vector3(0, 30, 0);
+        StringWriter errors = new StringWriter();
+        TextWriter error = Console.Error;
+        Console.SetError(errors);
+        try
+        {
+            Scene.RunFor(13);
+        }
+        finally
+        {
+            Console.SetError(error);
+        }
+        Assert.DoesNotContain("Exception", errors.ToString());
     }
 
     [Fact]

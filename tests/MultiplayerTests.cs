@@ -76,11 +76,12 @@ public class MultiplayerTests : InWorld
     }
 
     [Fact]
-    public void APositionThatComesWithTheJoinIsKeptAndAHitOnThatPlayerLands()
+    public void APositionThatComesWithTheJoinIsKeptAndHitsOnThatPlayerLandTwiceASecond()
     {
         TcpClient other = server.Connect("Other");
         string hit = null;
-        other.AddPacket(35, e => hit = new BlitPacket(e).GetString());
+        int hits = 0;
+        other.AddPacket(35, e => { hit = new BlitPacket(e).GetString(); hits++; });
         other.Send(0, OtherStandsAt(2));
         System.Threading.Thread.Sleep(300);
         Scene.RunUntil(() => Other != null && Other.transform.position.z == 2);
@@ -89,6 +90,7 @@ public class MultiplayerTests : InWorld
         Line("hold Mouse0");
         Scene.RunUntil(() => { other.RunCallBacks(); return hit != null; });
         Assert.Equal("Other", hit);
+        Scene.RunUntil(() => { other.RunCallBacks(); return hits >= 2; });
         other.Disconnect();
     }
 

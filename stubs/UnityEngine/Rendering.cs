@@ -115,6 +115,7 @@ namespace UnityEngine
     public class MeshRenderer : Component
     {
         public Material material;
+        public Material sharedMaterial { get { return material; } set { material = value; } }
         public bool receiveShadows = true;
         public Rendering.ShadowCastingMode shadowCastingMode = Rendering.ShadowCastingMode.On;
     }
