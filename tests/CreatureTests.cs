@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using Qublock.Core;
 using UnityEngine;
@@ -86,18 +85,11 @@ public class CreatureTests : InWorld
         // A hollow far down, where the player is not smothered.
         for (int y = 29; y < 32; y++) World.EditBlock(0, y, 0, 0);
         PlayerRef.transform.position = new Vector3(0, 30, 0);
-        StringWriter errors = new StringWriter();
-        TextWriter error = Console.Error;
-        Console.SetError(errors);
-        try
+        Scene.Logging(log =>
         {
             Scene.RunFor(13);
-        }
-        finally
-        {
-            Console.SetError(error);
-        }
-        Assert.DoesNotContain("Exception", errors.ToString());
+            Assert.DoesNotContain("Exception", log.ToString());
+        });
     }
 
     [Fact]

@@ -55,13 +55,14 @@ public static class Scene
     }
 
     /// <summary>
-    /// Runs the steps with what the game prints going to the log that they are handed.
+    /// Runs the steps with what the game prints, errors too, going to the log that they are handed.
     /// </summary>
     public static void Logging(Action<StringWriter> steps)
     {
         StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
+        TextWriter console = Console.Out, error = Console.Error;
         Console.SetOut(log);
+        Console.SetError(log);
         try
         {
             steps(log);
@@ -69,6 +70,7 @@ public static class Scene
         finally
         {
             Console.SetOut(console);
+            Console.SetError(error);
         }
     }
 
