@@ -1,4 +1,4 @@
-// Game server stand-in: listens on TCP and UDP and serves the protocol of src/Packet.cs and GAPS section 3, computing every reply from what clients sent.
+// Game server stand-in: listens on TCP and UDP and serves the protocol of src/Packet.cs and of the packet ids the game scripts send and handle, computing every reply from what clients sent.
 using System;
 using System.Buffers.Binary;
 using System.Collections.Generic;
