@@ -123,9 +123,9 @@ public class ChestInventoryManager : InventoryManager
         List<byte> list = new List<byte>();
         foreach (InventorySlot cell in cells)
         {
-            byte[] array = cell.data == null ? new byte[0] : cell.data.Serialize();
-            list.AddRange(BitConverter.GetBytes((ushort)array.Length));
-            list.AddRange(array);
+            byte[] itemBytes = cell.data == null ? new byte[0] : cell.data.Serialize();
+            list.AddRange(BitConverter.GetBytes((ushort)itemBytes.Length));
+            list.AddRange(itemBytes);
         }
         return GZipCompression.Compress(list.ToArray());
     }
@@ -133,20 +133,20 @@ public class ChestInventoryManager : InventoryManager
     private static void Unpack(byte[] data, IReadOnlyList<InventorySlot> cells)
     {
         data = GZipCompression.Decompress(data);
-        int num = 0;
-        for (int i = 0; num < data.Length && i < cells.Count; i++)
+        int offset = 0;
+        for (int i = 0; offset < data.Length && i < cells.Count; i++)
         {
-            ushort length = BitConverter.ToUInt16(data, num);
-            num += 2;
+            ushort length = BitConverter.ToUInt16(data, offset);
+            offset += 2;
             ItemBase item = null;
             if (length != 0)
             {
-                byte[] array = new byte[length];
-                Buffer.BlockCopy(data, num, array, 0, length);
+                byte[] itemBytes = new byte[length];
+                Buffer.BlockCopy(data, offset, itemBytes, 0, length);
                 item = new ItemBase();
-                item.Deserialize(array);
+                item.Deserialize(itemBytes);
             }
-            num += length;
+            offset += length;
             cells[i].data = item;
         }
     }

@@ -229,19 +229,19 @@ public class StandardInventoryManager : InventoryManager
 		System.Collections.Generic.List<byte> list = new System.Collections.Generic.List<byte>();
 		for (int i = 0; i < mainSlots.Count; i++)
 		{
-			byte[] array = new byte[0];
+			byte[] itemBytes = new byte[0];
 			if (mainSlots[i].data != null)
 			{
-				array = mainSlots[i].data.Serialize();
+				itemBytes = mainSlots[i].data.Serialize();
 			}
-			byte[] bytes = BitConverter.GetBytes((ushort)array.Length);
+			byte[] bytes = BitConverter.GetBytes((ushort)itemBytes.Length);
 			for (int j = 0; j < bytes.Length; j++)
 			{
 				list.Add(bytes[j]);
 			}
-			for (int k = 0; k < array.Length; k++)
+			for (int k = 0; k < itemBytes.Length; k++)
 			{
-				list.Add(array[k]);
+				list.Add(itemBytes[k]);
 			}
 		}
 		return GZipCompression.Compress(list.ToArray());
@@ -250,27 +250,27 @@ public class StandardInventoryManager : InventoryManager
 	public void SetData(byte[] data)
 	{
 		data = GZipCompression.Decompress(data);
-		int num = 0;
-		int num2 = 0;
-		while (num < data.Length)
+		int offset = 0;
+		int slotIndex = 0;
+		while (offset < data.Length)
 		{
-			ushort num3 = BitConverter.ToUInt16(data, num);
-			num += 2;
-			byte[] array = new byte[num3];
-			Buffer.BlockCopy(data, num, array, 0, num3);
-			num += num3;
+			ushort length = BitConverter.ToUInt16(data, offset);
+			offset += 2;
+			byte[] itemBytes = new byte[length];
+			Buffer.BlockCopy(data, offset, itemBytes, 0, length);
+			offset += length;
 			ItemBase itemBase = new ItemBase();
-			if (array.Length == 0)
+			if (itemBytes.Length == 0)
 			{
 				itemBase = null;
 			}
 			else
 			{
-				itemBase.Deserialize(array);
+				itemBase.Deserialize(itemBytes);
 			}
 			// The record index selects the slot, so it must match the order in GetData.
-			mainSlots[num2].data = itemBase;
-			num2++;
+			mainSlots[slotIndex].data = itemBase;
+			slotIndex++;
 		}
 		Render();
 	}
