@@ -56,7 +56,7 @@ public class StandardInventoryManager : InventoryManager
 	/// <summary>
 	/// Full only when no slot is empty and no stack can take the item.
 	/// </summary>
-	public override bool IsFull(ItemBase iobj)
+	public override bool IsFull(ItemBase item)
 	{
 		foreach (InventorySlot mainSlot in mainSlots)
 		{
@@ -65,9 +65,9 @@ public class StandardInventoryManager : InventoryManager
 				return false;
 			}
 		}
-		foreach (InventorySlot mainSlot2 in mainSlots)
+		foreach (InventorySlot mainSlot in mainSlots)
 		{
-			if (mainSlot2.CanMerge(iobj))
+			if (mainSlot.CanMerge(item))
 			{
 				return false;
 			}
@@ -75,41 +75,41 @@ public class StandardInventoryManager : InventoryManager
 		return true;
 	}
 
-	public override void Add(ItemBase iobj)
+	public override void Add(ItemBase item)
 	{
 		// Tops up existing matching stacks first, so items merge before they spread into empty
 		// slots.
 		foreach (InventorySlot mainSlot in mainSlots)
 		{
-			if (iobj == null)
+			if (item == null)
 			{
 				break;
 			}
-			if (!mainSlot.isEmpty && mainSlot.CanMerge(iobj))
+			if (!mainSlot.isEmpty && mainSlot.CanMerge(item))
 			{
-				iobj = mainSlot.Merge(iobj);
+				item = mainSlot.Merge(item);
 			}
 		}
-		foreach (InventorySlot mainSlot2 in mainSlots)
+		foreach (InventorySlot mainSlot in mainSlots)
 		{
-			if (iobj == null)
+			if (item == null)
 			{
 				break;
 			}
-			if (mainSlot2.isEmpty)
+			if (mainSlot.isEmpty)
 			{
-				mainSlot2.data = iobj;
-				iobj = null;
+				mainSlot.data = item;
+				item = null;
 			}
-			else if (mainSlot2.CanMerge(iobj))
+			else if (mainSlot.CanMerge(item))
 			{
-				iobj = mainSlot2.Merge(iobj);
+				item = mainSlot.Merge(item);
 			}
 		}
-		if (iobj != null)
+		if (item != null)
 		{
 			// Whatever does not fit is dropped in front of the player, not lost.
-			EffectManager.SpawnFloatingItem(PlayerRef.head.position, iobj, PlayerRef.head.forward * 4f, 2f);
+			EffectManager.SpawnFloatingItem(PlayerRef.head.position, item, PlayerRef.head.forward * 4f, 2f);
 		}
 		Render();
 	}
@@ -118,40 +118,40 @@ public class StandardInventoryManager : InventoryManager
 	/// Same as Add but works from the last slot, so returned crafting items fill the end of the
 	/// list first.
 	/// </summary>
-	public override void AddInverse(ItemBase iobj)
+	public override void AddInverse(ItemBase item)
 	{
-		for (int num = mainSlots.Count - 1; num >= 0; num--)
+		for (int i = mainSlots.Count - 1; i >= 0; i--)
 		{
-			InventorySlot inventorySlot = mainSlots[num];
-			if (iobj == null)
+			InventorySlot inventorySlot = mainSlots[i];
+			if (item == null)
 			{
 				break;
 			}
-			if (!inventorySlot.isEmpty && inventorySlot.CanMerge(iobj))
+			if (!inventorySlot.isEmpty && inventorySlot.CanMerge(item))
 			{
-				iobj = inventorySlot.Merge(iobj);
+				item = inventorySlot.Merge(item);
 			}
 		}
-		for (int num2 = mainSlots.Count - 1; num2 >= 0; num2--)
+		for (int i = mainSlots.Count - 1; i >= 0; i--)
 		{
-			InventorySlot inventorySlot2 = mainSlots[num2];
-			if (iobj == null)
+			InventorySlot inventorySlot = mainSlots[i];
+			if (item == null)
 			{
 				break;
 			}
-			if (inventorySlot2.isEmpty)
+			if (inventorySlot.isEmpty)
 			{
-				inventorySlot2.data = iobj;
-				iobj = null;
+				inventorySlot.data = item;
+				item = null;
 			}
-			else if (inventorySlot2.CanMerge(iobj))
+			else if (inventorySlot.CanMerge(item))
 			{
-				iobj = inventorySlot2.Merge(iobj);
+				item = inventorySlot.Merge(item);
 			}
 		}
-		if (iobj != null)
+		if (item != null)
 		{
-			EffectManager.SpawnFloatingItem(PlayerRef.head.position, iobj, PlayerRef.head.forward * 4f, 2f);
+			EffectManager.SpawnFloatingItem(PlayerRef.head.position, item, PlayerRef.head.forward * 4f, 2f);
 		}
 		Render();
 	}
