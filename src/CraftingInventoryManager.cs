@@ -160,7 +160,7 @@ public class CraftingInventoryManager : InventoryManager
 	/// </summary>
 	public void Mimic_Push()
 	{
-		System.Collections.Generic.List<byte> list = new System.Collections.Generic.List<byte>();
+		List<byte> list = new List<byte>();
 		for (int i = 0; i < standardSlots.Count; i++)
 		{
 			byte[] itemBytes = new byte[0];

@@ -124,7 +124,7 @@ public class FurnaceInventoryManager : InventoryManager
 	/// </summary>
 	public void Mimic_Push()
 	{
-		System.Collections.Generic.List<byte> list = new System.Collections.Generic.List<byte>();
+		List<byte> list = new List<byte>();
 		for (int i = 0; i < standardSlots.Count; i++)
 		{
 			byte[] itemBytes = new byte[0];

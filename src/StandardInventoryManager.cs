@@ -226,7 +226,7 @@ public class StandardInventoryManager : InventoryManager
 	/// </summary>
 	public byte[] GetData()
 	{
-		System.Collections.Generic.List<byte> list = new System.Collections.Generic.List<byte>();
+		List<byte> list = new List<byte>();
 		for (int i = 0; i < mainSlots.Count; i++)
 		{
 			byte[] itemBytes = new byte[0];
