@@ -180,7 +180,6 @@ public class CraftingInventoryManager : InventoryManager
 				list.Add(itemBytes[k]);
 			}
 		}
-		byte[] data = GZipCompression.Compress(list.ToArray());
-		StandardInventoryManager.instance.SetData(data);
+		StandardInventoryManager.instance.SetData(GZipCompression.Compress(list.ToArray()));
 	}
 }

@@ -142,7 +142,6 @@ public class FurnaceInventoryManager : InventoryManager
 				list.Add(itemBytes[k]);
 			}
 		}
-		byte[] data = GZipCompression.Compress(list.ToArray());
-		StandardInventoryManager.instance.SetData(data);
+		StandardInventoryManager.instance.SetData(GZipCompression.Compress(list.ToArray()));
 	}
 }
