@@ -141,7 +141,7 @@ public class HotbarInventoryManager : InventoryManager
 		}
 		if (Input.GetKeyDown(KeyCode.Q))
 		{
-			if (!(GetSelected() == null))
+			if (GetSelected() != null)
 			{
 				// Throws the selected stack forward from the head, then empties the slot.
 				EffectManager.SpawnFloatingItem(PlayerRef.head.position, GetSelected(), PlayerRef.head.forward * 4f, 2f);

@@ -37,7 +37,7 @@ public class HotbarTooltip : MonoBehaviour
 	private void Update()
 	{
 		// The timer only counts while text is shown.
-		if (!(text.text == ""))
+		if (text.text != "")
 		{
 			if (timer < 0f)
 			{
