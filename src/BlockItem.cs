@@ -33,7 +33,7 @@ public class BlockItem : ItemBase
 		this.stackable = true;
 		this.maxStackSize = 64;
 		this.Id = blockId;
-		this.amount = (int)quantity;
+		this.amount = quantity;
 		// Name and Description are copied once here. Later changes in the block registry do not
 		// reach existing items.
 		this.Name = Blocks.Argosy.Get(blockId).Name;

@@ -272,7 +272,7 @@ public class HotbarInventoryManager : InventoryManager
 			{
 				slots[indexPointer].data.durabCurrent = (ushort)remaining;
 				// Fraction left, e.g. 30 of 120 gives 0.25.
-				slots[indexPointer].data.percent = (float)(int)slots[indexPointer].data.durabCurrent / (float)(int)slots[indexPointer].data.durabOriginal;
+				slots[indexPointer].data.percent = (float)slots[indexPointer].data.durabCurrent / (float)slots[indexPointer].data.durabOriginal;
 			}
 		}
 	}
