@@ -40,6 +40,6 @@ public class Deepstone : BlockData
     /// </summary>
     public override ItemBase SmeltResult()
     {
-        return new BlockItem((ushort)6, (ushort)1);
+        return new BlockItem(6, 1);
     }
 }
