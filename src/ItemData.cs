@@ -67,7 +67,7 @@ public static class ItemIndex
         {
             if (type.IsClass && !type.IsAbstract && type.IsSubclassOf(typeof(ItemData)))
             {
-                itemsList.Add((ItemData)System.Activator.CreateInstance(type));
+                itemsList.Add((ItemData)Activator.CreateInstance(type));
             }
         }
         itemDataBuffer = itemsList.ToArray();

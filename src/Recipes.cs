@@ -36,7 +36,7 @@ public static class RecipeIndex
         {
             if (type.IsClass && !type.IsAbstract && type.IsSubclassOf(typeof(Recipe)))
             {
-                recipesList.Add((Recipe)System.Activator.CreateInstance(type));
+                recipesList.Add((Recipe)Activator.CreateInstance(type));
             }
         }
         recipeDataBuffer = recipesList.ToArray();
