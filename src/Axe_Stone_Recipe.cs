@@ -6,7 +6,7 @@ public class Axe_Stone_Recipe : Recipe
     /// <summary>
     /// Only this material value differs from the other axe recipes.
     /// </summary>
-    public override int A { get { return 4; } }
+    public override int A { get { return (int)Items.COBBLESTONE; } }
     public override int B { get { return 67005; } }
     public override Pattern pattern3x3 { get {
         Pattern pattern = new Pattern();

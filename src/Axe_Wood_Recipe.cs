@@ -6,7 +6,7 @@ public class Axe_Wood_Recipe : Recipe
     /// <summary>
     /// This value matches the plank output number, and the sign and stick recipes use it too.
     /// </summary>
-    public override int A { get { return 15; } }
+    public override int A { get { return (int)Items.OAK_PLANKS; } }
     public override int B { get { return 67005; } }
     public override Pattern pattern3x3 { get {
         Pattern pattern = new Pattern();

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public class Door_Oak_Recipe : Recipe
 {
-    public override int A { get { return 15; } }
+    public override int A { get { return (int)Items.OAK_PLANKS; } }
     public override Pattern pattern3x3 { get {
         Pattern pattern = new Pattern();
         // The same six-A shape appears twice, at offsets 0 and 1. Neither entry has an A at

@@ -37,6 +37,6 @@ public class Plank_Birch_Recipe : Recipe
         return pattern;
     } }
 
-    public override ItemBase output { get { return new BlockItem(15, 4); } }
+    public override ItemBase output { get { return new BlockItem((ushort)Items.OAK_PLANKS, 4); } }
 
 }

@@ -37,5 +37,5 @@ public class Plank_Oak_Recipe : Recipe
         return pattern;
     } }
 
-    public override ItemBase output { get { return new BlockItem(15, 4); } }
+    public override ItemBase output { get { return new BlockItem((ushort)Items.OAK_PLANKS, 4); } }
 }

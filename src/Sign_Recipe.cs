@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public class Sign_Recipe : Recipe
 {
-    public override int A { get { return 15; } }
+    public override int A { get { return (int)Items.OAK_PLANKS; } }
     public override int B { get { return 67005; } }
     public override Pattern pattern3x3 { get {
         Pattern pattern = new Pattern();

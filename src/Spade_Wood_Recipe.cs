@@ -6,7 +6,7 @@ public class Spade_Wood_Recipe : Recipe
     /// <summary>
     /// Only this material value differs from the other spade recipes.
     /// </summary>
-    public override int A { get { return 15; } }
+    public override int A { get { return (int)Items.OAK_PLANKS; } }
     public override int B { get { return 67005; } }
     public override Pattern pattern3x3 { get {
         Pattern pattern = new Pattern();

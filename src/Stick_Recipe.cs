@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public class Stick_Recipe : Recipe
 {
-    public override int A { get { return 15; } }
+    public override int A { get { return (int)Items.OAK_PLANKS; } }
     public override Pattern pattern3x3 { get {
         Pattern pattern = new Pattern();
         // Two A's sit three indices apart, for example positions 1 and 4. Six entries cover every
