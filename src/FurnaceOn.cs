@@ -47,6 +47,6 @@ public class FurnaceOn : BlockData {
     /// collected.
     /// </summary>
     public override ItemBase CollectResult() {
-        return new BlockItem(9, 1);
+        return new BlockItem((ushort)Items.FURNACE, 1);
     }
 }

@@ -122,6 +122,6 @@ public class Stone : BlockData
 	/// </summary>
 	public override ItemBase CollectResult()
 	{
-		return new BlockItem(4, 1);
+		return new BlockItem((ushort)Items.COBBLESTONE, 1);
 	}
 }
