@@ -43,11 +43,11 @@ public class SurvivorFallDamage : MonoBehaviour
             if(Config.Runtime.Values.Loading || Config.Runtime.Values.HidePlayer)
                 return;
 
-            int i = GetFallDistance();
+            int fallDistance = GetFallDistance();
             // The first 4 blocks of a fall are free. A 10-block drop costs 6 health.
-            if(i > 4)
+            if(fallDistance > 4)
             {
-                Subsistion.DecreaseHealth(i - 4);
+                Subsistion.DecreaseHealth(fallDistance - 4);
             }
         }
     }
