@@ -10,14 +10,14 @@ public static class MetaDataFetcher
 {
     public static Dictionary<string, Action<byte[]>> metaDataCache = new Dictionary<string, Action<byte[]>>();
 
-    public static void FetchMetaData(string metaDataKey, Action<byte[]> origin)
+    public static void FetchMetaData(string metaDataKey, Action<byte[]> callback)
     {
         // A second request for a key that is still pending is dropped, and its callback is never
         // called.
         if(metaDataCache.ContainsKey(metaDataKey))
             return;
 
-        metaDataCache.Add(metaDataKey, origin);
+        metaDataCache.Add(metaDataKey, callback);
 
         BlitPacket packet = new BlitPacket();
         packet.Append(metaDataKey);
