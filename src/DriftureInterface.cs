@@ -221,8 +221,8 @@ public static class DriftureInterface
 
     static bool InSolidBlock(EntityBehaviour entity)
     {
-        Vector3 p = Origin.UnityToOffset(entity.transform.position);
-        BlockData block = Qublock.Data.Blocks.Argosy.Get(World.data[Mathf.RoundToInt(p.x), Mathf.RoundToInt(p.y), Mathf.RoundToInt(p.z)]);
+        Vector3 position = Origin.UnityToOffset(entity.transform.position);
+        BlockData block = Qublock.Data.Blocks.Argosy.Get(World.data[Mathf.RoundToInt(position.x), Mathf.RoundToInt(position.y), Mathf.RoundToInt(position.z)]);
         return block != null && block.Solid;
     }
 
