@@ -51,8 +51,8 @@ public class SettingsLoader : MonoBehaviour
         {
             RenderSettings.fog = true;
             int rd = (int)Settings.Get("Render Distance", Config.Prefix.DefaultRenderDistance);
-            RenderSettings.fogEndDistance = (float)(rd * 10);
-            RenderSettings.fogStartDistance = (float)(rd * 5);
+            RenderSettings.fogEndDistance = rd * 10;
+            RenderSettings.fogStartDistance = rd * 5;
         }
         else RenderSettings.fog = false;
 
