@@ -33,7 +33,7 @@ public class LoadingScreen : MonoBehaviour
 
             if (Qublock.Data.Blocks.Argosy.Get(Qublock.Core.World.data[GetX(), GetY(), GetZ()]).Solid)
             {
-                PlayerRef.transform.position += new Vector3(UnityEngine.Random.Range(-1, 2), 1, UnityEngine.Random.Range(-1, 2));
+                PlayerRef.transform.position += new Vector3(Random.Range(-1, 2), 1, Random.Range(-1, 2));
                 return;
             }
             detectChunks = false;
