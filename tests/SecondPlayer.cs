@@ -48,11 +48,9 @@ public sealed class SecondPlayer : IDisposable
 
     public void Dispose()
     {
-        if (!process.HasExited)
-        {
-            Send("quit");
-            if (!process.WaitForExit(10000)) process.Kill(true);
-        }
+        // The end of input quits; closing it cannot fail the way a write does once the start has quit.
+        process.StandardInput.Close();
+        if (!process.WaitForExit(10000)) process.Kill(true);
         process.Dispose();
         Directory.Delete(folder, true);
     }
